@@ -1,0 +1,575 @@
+using UnityEngine;
+
+
+public static class XGlobal
+{
+	public enum GAMEMODE
+	{
+		RPG_MODE,
+		SCOREATTACK_MODE,
+		TIMEATTACK_MODE
+	}
+
+	public enum RANGSTATUS
+	{
+		SIZE,
+		SPEED,
+		POWER,
+		DISTANCE,
+		MAX
+	}
+
+	public enum LANGUAGE
+	{
+		ENGLISH,
+		JAPANESE,
+		CHINESE,
+		RESERVED,
+		MAX
+	}
+
+	public const int VERSION_MAJOR = 1;
+
+	public const int VERSION_MINOR = 1;
+
+	public const int VERSION_MINI = 0;
+
+	public const string URL_WEBSITE = "http://www.gamestudio.example/";
+
+	public const string URL_FACEBOOK = "fb://profile/YOUR_FACEBOOK_PROFILE_ID";
+
+	public const string URL_MOREGAMES_IPHONE = "itms://itunes.apple.com/us/artist/game-studio/idYOUR_ARTIST_ID";
+
+	public const string URL_MOREGAMES_ANDROID = "https://play.google.com/store/apps/developer?id=Game+Studio";
+
+	public const string URL_APPSTORE_IPHONE = "itms://itunes.apple.com/us/app/puppy-wings/idYOUR_APP_ID?mt=8";
+
+	public const string URL_APPSTORE_ANDROID = "https://play.google.com/store/apps/details?id=com.example.puppywings";
+
+	public const string SPRITEMANAGER_DEBUGLETTERBOX = "SpriteManager_DebugLetterBox";
+
+	public const string SPRITEMANAGER_DEBUGGRID = "SpriteManager_DebugGrid";
+
+	public const int MAX_EXP = 999999999;
+
+	public const int MAX_SCORE = 999999999;
+
+	public const int MAX_POPUP_VALUE = 99999;
+
+	public const int MAX_LEVEL = 10;
+
+	public const int MIN_BOOMERANGS = 2;
+
+	public const int MAX_BOOMERANGS = 8;
+
+	public const int MAX_STONES = 40;
+
+	public const int MAX_STATPOINTS = 3;
+
+	public const int NUM_STAGES = 12;
+
+	public const int NUM_EPISODES = 5;
+
+	public const int MAX_MEDALS = 10;
+
+	public const int MAX_LIFE = 3;
+
+	public const int NUM_RANGSTATUSLEVEL = 5;
+
+	public const int NUM_SAVESLOTS = 4;
+
+	public const float BACKGROUND_TILE_SPEED = 12f;
+
+	public const float ENEMY_GAP = 88f;
+
+	public static bool DISPLAY_DEGUB_LETTERBOX = false;
+
+	public static bool DISPLAY_DEBUG_GRID = false;
+
+	public static bool FREE_VERSION = false;
+
+	public static bool FULL_VERSION = !FREE_VERSION;
+
+	public static Color COLOR_WHITE = new Color(1f, 1f, 1f);
+
+	public static Color COLOR_BLACK = new Color(0f, 0f, 0f);
+
+	public static Color COLOR_FADE = new Color(0.5f, 0.5f, 0.5f);
+
+	public static Color COLOR_HUD = new Color(1f, 0.8f, 0.3f);
+
+	public static Color COLOR_POPUP = new Color(1f, 0.9f, 0.6f);
+
+	public static Color COLOR_BONUS = new Color(1f, 0.66f, 0.51f);
+
+	public static Color COLOR_YELLOW = new Color(1f, 1f, 0.65f);
+
+	public static Color COLOR_YELLOW_DARK = new Color(0.6f, 0.6f, 0f);
+
+	public static bool m_bInitialized = false;
+
+	public static LANGUAGE m_language = LANGUAGE.ENGLISH;
+
+	private static XLeaderboard m_leaderboard = new XLeaderboard();
+
+	public static bool m_bHasLeaderboards = true;
+
+	public static bool m_bShowStageSelect = false;
+
+	public static int m_stage = 0;
+
+	public static int m_life = 0;
+
+	public static int m_gameMode = 0;
+
+	public static bool m_bSoundOn = true;
+
+	public static bool m_bMusicOn = true;
+
+	public static int m_saveSlot = 0;
+
+	public static int m_episode = 0;
+
+	public static int m_statusExp = 0;
+
+	public static int m_statusLevel = 1;
+
+	public static int m_statPoints = 0;
+
+	public static bool m_bShowTutorial = true;
+
+	public static int[] m_statusRang = new int[4];
+
+	public static int[] m_bHasBoomerang = new int[8];
+
+	public static int[] m_stageUnlocked = new int[5];
+
+	public static int[] m_bEpisodeUnlocked = new int[5];
+
+	public static int[] m_bEpisodeCleared = new int[5];
+
+	public static int[] m_bScoreAttackCleared = new int[5];
+
+	public static int[] m_bTimeAttackCleared = new int[5];
+
+	public static int[] m_episodeClearExp = new int[5];
+
+	public static int[] m_scoreAttackClearExp = new int[5];
+
+	public static int[] m_timeAttackClearExp = new int[5];
+
+	public static int[] m_highScore = new int[5];
+
+	public static double[] m_bestTime = new double[5];
+
+	public static XLeaderboard Leaderboard
+	{
+		get
+		{
+			return m_leaderboard;
+		}
+	}
+
+	public static void Initialize()
+	{
+		Application.targetFrameRate = 60;
+		Time.maximumDeltaTime = 0.04f;
+		JTools.Initialize();
+		SystemLanguage systemLanguage = Application.systemLanguage;
+		if (systemLanguage == SystemLanguage.Japanese)
+		{
+			m_language = LANGUAGE.JAPANESE;
+		}
+		else if (systemLanguage == SystemLanguage.Chinese)
+		{
+			m_language = LANGUAGE.CHINESE;
+		}
+		else
+		{
+			m_language = LANGUAGE.ENGLISH;
+		}
+
+		m_bHasLeaderboards = Application.platform == RuntimePlatform.IPhonePlayer || Application.platform == RuntimePlatform.WindowsEditor;
+		m_bSoundOn = true;
+		m_bMusicOn = true;
+		m_saveSlot = 0;
+		XDatabaseEntryPath.Initialize();
+		XDatabase.Initialize();
+		m_leaderboard.Initialize();
+		LoadSettings();
+		LoadProgress();
+		m_bInitialized = true;
+	}
+
+	public static void ResetProgress()
+	{
+		m_episode = 0;
+		m_statusExp = 0;
+		m_statusLevel = 1;
+		m_statPoints = 0;
+		m_bShowTutorial = true;
+		for (int i = 0; i < 4; i++)
+		{
+			m_statusRang[i] = 0;
+		}
+		for (int i = 0; i < 8; i++)
+		{
+			m_bHasBoomerang[i] = ((i < 2) ? 1 : 0);
+		}
+		for (int i = 0; i < 5; i++)
+		{
+			m_stageUnlocked[i] = 0;
+			m_bEpisodeUnlocked[i] = 0;
+			m_bEpisodeCleared[i] = 0;
+			m_bScoreAttackCleared[i] = 0;
+			m_bTimeAttackCleared[i] = 0;
+			m_episodeClearExp[i] = -1;
+			m_scoreAttackClearExp[i] = -1;
+			m_timeAttackClearExp[i] = -1;
+			m_highScore[i] = 0;
+			m_bestTime[i] = 0.0;
+		}
+		m_bEpisodeUnlocked[0] = 1;
+	}
+
+	public static void LoadProgressSummary(int saveSlot, out int level, out int exp, out int numRangs)
+	{
+		JTools.Log("LoadProgressSummary at Slot" + saveSlot);
+		level = 1;
+		string key = string.Format("Slot{0}_StatusLevel", saveSlot);
+		if (PlayerPrefs.HasKey(key))
+		{
+			level = PlayerPrefs.GetInt(key, 1);
+			level = JTools.ClampI(level, 1, 10);
+		}
+		exp = 0;
+		string key2 = string.Format("Slot{0}_StatusExp", saveSlot);
+		if (PlayerPrefs.HasKey(key2))
+		{
+			exp = PlayerPrefs.GetInt(key2, 0);
+			exp = JTools.ClampI(exp, 0, 999999999);
+		}
+		numRangs = 0;
+		for (int i = 0; i < 8; i++)
+		{
+			string key3 = string.Format("Slot{0}_bHasBoomerang[{1}]", saveSlot, i);
+			if (PlayerPrefs.HasKey(key3))
+			{
+				int num = PlayerPrefs.GetInt(key3, 0);
+				if (num != 0)
+				{
+					numRangs++;
+				}
+			}
+		}
+		numRangs = JTools.ClampI(numRangs, 2, 8);
+	}
+
+	public static void LoadProgress()
+	{
+		JTools.Log("LoadProgress at Slot" + m_saveSlot);
+		ResetProgress();
+		bool flag = false;
+		string key = string.Format("Slot{0}_Episode", m_saveSlot);
+		if (PlayerPrefs.HasKey(key))
+		{
+			m_episode = PlayerPrefs.GetInt(key, 0);
+			flag |= OutOfLimit(m_episode, 0, 4);
+		}
+		string key2 = string.Format("Slot{0}_StatusExp", m_saveSlot);
+		if (PlayerPrefs.HasKey(key2))
+		{
+			m_statusExp = PlayerPrefs.GetInt(key2, 0);
+			flag |= OutOfLimit(m_statusExp, 0, 999999999);
+		}
+		string key3 = string.Format("Slot{0}_StatusLevel", m_saveSlot);
+		if (PlayerPrefs.HasKey(key3))
+		{
+			m_statusLevel = PlayerPrefs.GetInt(key3, 1);
+			flag |= OutOfLimit(m_statusLevel, 1, 10);
+		}
+		string key4 = string.Format("Slot{0}_StatPoints", m_saveSlot);
+		if (PlayerPrefs.HasKey(key4))
+		{
+			m_statPoints = PlayerPrefs.GetInt(key4, 0);
+			flag |= OutOfLimit(m_statPoints, 0, 3);
+		}
+		string key5 = string.Format("Slot{0}_bShowTutorial", m_saveSlot);
+		if (PlayerPrefs.HasKey(key5))
+		{
+			m_bShowTutorial = (PlayerPrefs.GetInt(key5, 1) != 0);
+		}
+		for (int i = 0; i < 4; i++)
+		{
+			string key6 = string.Format("Slot{0}_StatusRang[{1}]", m_saveSlot, i);
+			if (PlayerPrefs.HasKey(key6))
+			{
+				m_statusRang[i] = PlayerPrefs.GetInt(key6, 0);
+				flag |= OutOfLimit(m_statusRang[i], 0, 4);
+			}
+		}
+		for (int i = 0; i < 8; i++)
+		{
+			string key7 = string.Format("Slot{0}_bHasBoomerang[{1}]", m_saveSlot, i);
+			if (PlayerPrefs.HasKey(key7))
+			{
+				m_bHasBoomerang[i] = PlayerPrefs.GetInt(key7, 0);
+				flag |= OutOfLimit(m_bHasBoomerang[i], 0, 1);
+			}
+		}
+		for (int i = 0; i < 5; i++)
+		{
+			string key8 = string.Format("Slot{0}_StageUnlocked[{1}]", m_saveSlot, i);
+			if (PlayerPrefs.HasKey(key8))
+			{
+				m_stageUnlocked[i] = PlayerPrefs.GetInt(key8, 0);
+				flag |= OutOfLimit(m_stageUnlocked[i], 0, 11);
+			}
+			string key9 = string.Format("Slot{0}_bEpisodeUnlocked[{1}]", m_saveSlot, i);
+			if (PlayerPrefs.HasKey(key9))
+			{
+				m_bEpisodeUnlocked[i] = PlayerPrefs.GetInt(key9, 0);
+				flag |= OutOfLimit(m_bEpisodeUnlocked[i], 0, 1);
+			}
+			string key10 = string.Format("Slot{0}_bEpisodeCleared[{1}]", m_saveSlot, i);
+			if (PlayerPrefs.HasKey(key10))
+			{
+				m_bEpisodeCleared[i] = PlayerPrefs.GetInt(key10, 0);
+				flag |= OutOfLimit(m_bEpisodeCleared[i], 0, 1);
+			}
+			string key11 = string.Format("Slot{0}_bScoreAttackCleared[{1}]", m_saveSlot, i);
+			if (PlayerPrefs.HasKey(key11))
+			{
+				m_bScoreAttackCleared[i] = PlayerPrefs.GetInt(key11, 0);
+				flag |= OutOfLimit(m_bScoreAttackCleared[i], 0, 1);
+			}
+			string key12 = string.Format("Slot{0}_bTimeAttackCleared[{1}]", m_saveSlot, i);
+			if (PlayerPrefs.HasKey(key12))
+			{
+				m_bTimeAttackCleared[i] = PlayerPrefs.GetInt(key12, 0);
+				flag |= OutOfLimit(m_bTimeAttackCleared[i], 0, 1);
+			}
+			string key13 = string.Format("Slot{0}_EpisodeClearExp[{1}]", m_saveSlot, i);
+			if (PlayerPrefs.HasKey(key13))
+			{
+				m_episodeClearExp[i] = PlayerPrefs.GetInt(key13, -1);
+				flag |= OutOfLimit(m_episodeClearExp[i], -1, 999999999);
+			}
+			string key14 = string.Format("Slot{0}_ScoreAttackClearExp[{1}]", m_saveSlot, i);
+			if (PlayerPrefs.HasKey(key14))
+			{
+				m_scoreAttackClearExp[i] = PlayerPrefs.GetInt(key14, -1);
+				flag |= OutOfLimit(m_scoreAttackClearExp[i], -1, 999999999);
+			}
+			string key15 = string.Format("Slot{0}_TimeAttackClearExp[{1}]", m_saveSlot, i);
+			if (PlayerPrefs.HasKey(key15))
+			{
+				m_timeAttackClearExp[i] = PlayerPrefs.GetInt(key15, -1);
+				flag |= OutOfLimit(m_timeAttackClearExp[i], -1, 999999999);
+			}
+			string key16 = string.Format("Slot{0}_HighScore[{1}]", m_saveSlot, i);
+			if (PlayerPrefs.HasKey(key16))
+			{
+				m_highScore[i] = PlayerPrefs.GetInt(key16, 0);
+				flag |= OutOfLimit(m_highScore[i], 0, 999999999);
+			}
+			string key17 = string.Format("Slot{0}_BestTime[{1}]", m_saveSlot, i);
+			if (PlayerPrefs.HasKey(key17))
+			{
+				string value = PlayerPrefs.GetString(key17);
+				m_bestTime[i] = 0.0;
+				if (!double.TryParse(value, out m_bestTime[i]))
+				{
+					flag = true;
+				}
+				else
+				{
+					flag |= OutOfLimitD(m_bestTime[i], 0.0, JTimeDisplay.GetMaxTime(JTimeDisplay.MODE.MM_SS_S));
+				}
+			}
+		}
+		if (flag)
+		{
+			JTools.Log("[ERROR] Out-Of-Limit detected!");
+			ResetProgress();
+		}
+	}
+
+	public static void SaveSelectedEpisode()
+	{
+		string key = string.Format("Slot{0}_Episode", m_saveSlot);
+		PlayerPrefs.SetInt(key, m_episode);
+	}
+
+	public static void SaveProgress()
+	{
+		JTools.Log("SaveProgress at Slot" + m_saveSlot);
+		string key = string.Format("Slot{0}_Episode", m_saveSlot);
+		PlayerPrefs.SetInt(key, m_episode);
+		string key2 = string.Format("Slot{0}_StatusExp", m_saveSlot);
+		PlayerPrefs.SetInt(key2, m_statusExp);
+		string key3 = string.Format("Slot{0}_StatusLevel", m_saveSlot);
+		PlayerPrefs.SetInt(key3, m_statusLevel);
+		string key4 = string.Format("Slot{0}_StatPoints", m_saveSlot);
+		PlayerPrefs.SetInt(key4, m_statPoints);
+		string key5 = string.Format("Slot{0}_bShowTutorial", m_saveSlot);
+		PlayerPrefs.SetInt(key5, (!m_bShowTutorial) ? 0 : 1);
+		for (int i = 0; i < 4; i++)
+		{
+			string key6 = string.Format("Slot{0}_StatusRang[{1}]", m_saveSlot, i);
+			PlayerPrefs.SetInt(key6, m_statusRang[i]);
+		}
+		for (int i = 0; i < 8; i++)
+		{
+			string key7 = string.Format("Slot{0}_bHasBoomerang[{1}]", m_saveSlot, i);
+			PlayerPrefs.SetInt(key7, m_bHasBoomerang[i]);
+		}
+		for (int i = 0; i < 5; i++)
+		{
+			string key8 = string.Format("Slot{0}_StageUnlocked[{1}]", m_saveSlot, i);
+			PlayerPrefs.SetInt(key8, m_stageUnlocked[i]);
+			string key9 = string.Format("Slot{0}_bEpisodeUnlocked[{1}]", m_saveSlot, i);
+			PlayerPrefs.SetInt(key9, m_bEpisodeUnlocked[i]);
+			string key10 = string.Format("Slot{0}_bEpisodeCleared[{1}]", m_saveSlot, i);
+			PlayerPrefs.SetInt(key10, m_bEpisodeCleared[i]);
+			string key11 = string.Format("Slot{0}_bScoreAttackCleared[{1}]", m_saveSlot, i);
+			PlayerPrefs.SetInt(key11, m_bScoreAttackCleared[i]);
+			string key12 = string.Format("Slot{0}_bTimeAttackCleared[{1}]", m_saveSlot, i);
+			PlayerPrefs.SetInt(key12, m_bTimeAttackCleared[i]);
+			string key13 = string.Format("Slot{0}_EpisodeClearExp[{1}]", m_saveSlot, i);
+			PlayerPrefs.SetInt(key13, m_episodeClearExp[i]);
+			string key14 = string.Format("Slot{0}_ScoreAttackClearExp[{1}]", m_saveSlot, i);
+			PlayerPrefs.SetInt(key14, m_scoreAttackClearExp[i]);
+			string key15 = string.Format("Slot{0}_TimeAttackClearExp[{1}]", m_saveSlot, i);
+			PlayerPrefs.SetInt(key15, m_timeAttackClearExp[i]);
+			string key16 = string.Format("Slot{0}_HighScore[{1}]", m_saveSlot, i);
+			PlayerPrefs.SetInt(key16, m_highScore[i]);
+			string key17 = string.Format("Slot{0}_BestTime[{1}]", m_saveSlot, i);
+			PlayerPrefs.SetString(key17, m_bestTime[i].ToString());
+		}
+	}
+
+	public static void LoadSettings()
+	{
+		JTools.Log("LoadSettings");
+		m_bSoundOn = (PlayerPrefs.GetInt("_bSoundOn", 1) != 0);
+		m_bMusicOn = (PlayerPrefs.GetInt("_bMusicOn", 1) != 0);
+		m_saveSlot = PlayerPrefs.GetInt("_SaveSlot", 0);
+		if (OutOfLimit(m_saveSlot, 0, 3))
+		{
+			m_saveSlot = 0;
+		}
+	}
+
+	public static void SaveSettings()
+	{
+		JTools.Log("SaveSettings");
+		PlayerPrefs.SetInt("_bSoundOn", (!m_bSoundOn) ? 0 : 1);
+		PlayerPrefs.SetInt("_bMusicOn", (!m_bMusicOn) ? 0 : 1);
+		PlayerPrefs.SetInt("_SaveSlot", m_saveSlot);
+	}
+
+	public static string GetVersion()
+	{
+		return 1.ToString() + "." + 1.ToString() + "." + 0.ToString();
+	}
+
+	public static bool ScoreAttackLocked(int episode)
+	{
+		return m_bEpisodeCleared[episode] == 0;
+	}
+
+	public static bool ScoreAttackCompleted(int episode)
+	{
+		return m_bScoreAttackCleared[episode] != 0;
+	}
+
+	public static bool TimeAttackLocked(int episode)
+	{
+		return m_bScoreAttackCleared[episode] == 0;
+	}
+
+	public static bool TimeAttackCompleted(int episode)
+	{
+		return m_bTimeAttackCleared[episode] != 0;
+	}
+
+	public static bool HasRangForEpisode(int episode)
+	{
+		int num = episode + 2;
+		return num >= 8 || m_bHasBoomerang[num] != 0;
+	}
+
+	public static void AcquireRangForEpisode(int episode)
+	{
+		int num = episode + 2;
+		if (num < 8)
+		{
+			m_bHasBoomerang[num] = 1;
+		}
+	}
+
+	public static int GetRangCount()
+	{
+		int num = 0;
+		for (int i = 0; i < 8; i++)
+		{
+			if (m_bHasBoomerang[i] != 0)
+			{
+				num++;
+			}
+		}
+		return num;
+	}
+
+	public static int GetScoreAttackMedalCount()
+	{
+		int num = 0;
+		for (int i = 0; i < 5; i++)
+		{
+			if (ScoreAttackCompleted(i))
+			{
+				num++;
+			}
+		}
+		return JTools.MinI(num, 5);
+	}
+
+	public static int GetTimeAttackMedalCount()
+	{
+		int num = 0;
+		for (int i = 0; i < 5; i++)
+		{
+			if (TimeAttackCompleted(i))
+			{
+				num++;
+			}
+		}
+		return JTools.MinI(num, 5);
+	}
+
+	public static bool IsRPGMode()
+	{
+		return m_gameMode == 0;
+	}
+
+	public static bool IsScoreAttackMode()
+	{
+		return m_gameMode == 1;
+	}
+
+	public static bool IsTimeAttackMode()
+	{
+		return m_gameMode == 2;
+	}
+
+	private static bool OutOfLimit(int value, int min, int max)
+	{
+		return value < min || value > max;
+	}
+
+	private static bool OutOfLimitD(double value, double min, double max)
+	{
+		return value < min || value > max;
+	}
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// スプラインデバッグ管理クラス
+/// </summary>
+public class XSplineViewerManager : JSceneManager {
+	public XSplineViewerManager() {
+	}
+}

@@ -1,0 +1,6 @@
+public class XStageViewerManager : JSceneManager {
+	public XStageViewerManager() {
+	}
+
+	public XStageInfo StageInfo { get { return null; } }
+}

@@ -1,0 +1,273 @@
+using UnityEngine;
+
+public class XTitleOverlayResetDone : JScreenObj
+{
+	public enum STATE
+	{
+		HIDDEN = 0,
+		FADE_IN,
+		INPUT,
+		FADE_OUT,
+	}
+
+	// ----------------------------------------
+	// members
+
+	JSprite m_spriteFade;
+
+	XRoundButton m_buttonBack;
+	JSprite m_spriteText;
+
+	// ----------------------------------------
+	// functions
+
+	public XTitleOverlayResetDone( JSceneManager sceneManager ) : base( sceneManager )
+	{
+
+	}
+
+	public override void Create()
+	{
+		base.Create();
+
+		// create screen fade sprite
+		m_spriteFade = new JSprite( m_sceneManagerRef );
+		m_spriteFade.Create( "SpriteManager_HUDFade" );
+		m_spriteFade.SetSize( 640.0f, 1136.0f );
+		m_spriteFade.SetUVSize( 16, 16 );
+		m_spriteFade.SetUVPos( 8, 8 );
+		m_spriteFade.SetPos( 0.0f, 0.0f );
+		m_spriteFade.SetScaleY( 0.2f );
+
+		// create back button
+		m_buttonBack = new XRoundButton( m_sceneManagerRef, XRoundButton.TYPE.ROUND );
+		m_buttonBack.Create( "SpriteManager_HUDGame" );
+		m_buttonBack.SetDrawLayer( 100 );
+		m_buttonBack.SetUVPos( 0, 1120 );
+		m_buttonBack.AddLabel( 192, 40 );
+
+		// create text sprite
+		m_spriteText = new JSprite( m_sceneManagerRef );
+		m_spriteText.Create( "SpriteManager_HUDTitle" );
+		m_spriteText.SetDrawLayer( 100 );
+		m_spriteText.SetSize( 432.0f, 40.0f );
+		m_spriteText.SetUVSize( 432, 40 );
+		m_spriteText.SetUVPos( 0, 1240 - (int)XGlobal.m_language * 40 );
+
+		SetState( (int)STATE.HIDDEN, true );
+	}
+
+	public override void Destroy()
+	{
+		m_spriteFade.Destroy();
+		m_spriteFade = null;
+
+		m_buttonBack.Destroy();
+		m_buttonBack = null;
+
+		m_spriteText.Destroy();
+		m_spriteText = null;
+
+		base.Destroy();
+	}
+
+	public override void Transform()
+	{
+		base.Transform();
+
+		m_spriteFade.Transform();
+
+		m_buttonBack.SetPos( PosFinal );
+		m_buttonBack.ShiftPos( -200f, -360.0f );
+		m_buttonBack.Transform();
+
+		m_spriteText.SetPos( PosFinal );
+		m_spriteText.Transform();
+	}
+
+	public override void Show( bool bShow )
+	{
+		base.Show( bShow );
+
+		m_spriteFade.Show( bShow );
+
+		m_buttonBack.Show( bShow );
+		m_spriteText.Show( bShow );
+	}
+
+	public override void Update( float deltaTime )
+	{
+		base.Update( deltaTime );
+
+		if( m_state != (int)STATE.HIDDEN )
+		{
+			m_spriteFade.Update( deltaTime );
+
+			m_buttonBack.Update( deltaTime );
+			m_spriteText.Update( deltaTime );
+
+			Transform();
+		}
+	}
+
+	public void Start()
+	{
+		m_spriteFade.SetAlpha( 0.0f );
+
+		SetPos( 640.0f, 0.0f );
+		Show( true );
+		Transform();
+
+		SetState( (int)STATE.FADE_IN, true );
+	}
+
+	protected override void StateEnter()
+	{
+		if( m_state == (int)STATE.HIDDEN )
+		{
+			StateEnter_Hidden();
+		}
+		else if( m_state == (int)STATE.FADE_IN )
+		{
+			StateEnter_FadeIn();
+		}
+		else if( m_state == (int)STATE.INPUT )
+		{
+			StateEnter_Input();
+		}
+		else if( m_state == (int)STATE.FADE_OUT )
+		{
+			StateEnter_FadeOut();
+		}
+	}
+
+	protected override void StateExit()
+	{
+		if( m_state == (int)STATE.HIDDEN )
+		{
+			StateExit_Hidden();
+		}
+		else if( m_state == (int)STATE.FADE_IN )
+		{
+			StateExit_FadeIn();
+		}
+		else if( m_state == (int)STATE.INPUT )
+		{
+			StateExit_Input();
+		}
+		else if( m_state == (int)STATE.FADE_OUT )
+		{
+			StateExit_FadeOut();
+		}
+	}
+
+	protected override void StateUpdate( float deltaTime )
+	{
+		if( m_state == (int)STATE.HIDDEN )
+		{
+			StateUpdate_Hidden( deltaTime );
+		}
+		else if( m_state == (int)STATE.FADE_IN )
+		{
+			StateUpdate_FadeIn( deltaTime );
+		}
+		else if( m_state == (int)STATE.INPUT )
+		{
+			StateUpdate_Input( deltaTime );
+		}
+		else if( m_state == (int)STATE.FADE_OUT )
+		{
+			StateUpdate_FadeOut( deltaTime );
+		}
+	}
+
+	void StateEnter_Hidden()
+	{
+		Show( false );
+		Transform();
+	}
+
+	void StateExit_Hidden()
+	{
+
+	}
+
+	void StateUpdate_Hidden( float deltaTime )
+	{
+
+	}
+
+	void StateEnter_FadeIn()
+	{
+
+	}
+
+	void StateExit_FadeIn()
+	{
+
+	}
+
+	void StateUpdate_FadeIn( float deltaTime )
+	{
+		float rate = m_stateTime / 0.25f;
+
+		// alpha
+		float alpha = JTools.InterpolateLinear( 0.0f, 0.5f, rate );
+		m_spriteFade.SetAlpha( alpha );
+
+		// popup, move to final position
+		float posX = JTools.InterpolatePowerInv( 640.0f, 0.0f, 2, rate );
+		SetPosX( posX );
+
+		if( rate >= 1.0f )
+		{
+			SetState( (int)STATE.INPUT, true );
+		}
+	}
+
+	void StateEnter_Input()
+	{
+
+	}
+
+	void StateExit_Input()
+	{
+
+	}
+
+	void StateUpdate_Input( float deltaTime )
+	{
+		if( m_buttonBack.IsClicked() || Input.GetKeyDown( KeyCode.Escape ) )
+		{
+			SetState( (int)STATE.FADE_OUT, true );
+		}
+	}
+
+	void StateEnter_FadeOut()
+	{
+
+	}
+
+	void StateExit_FadeOut()
+	{
+
+	}
+
+	void StateUpdate_FadeOut( float deltaTime )
+	{
+		float rate = m_stateTime / 0.25f;
+
+		// alpha
+		float alpha = JTools.InterpolateLinear( 0.5f, 0.0f, rate );
+		m_spriteFade.SetAlpha( alpha );
+
+		// popup, move out of the screen
+		float posX = JTools.InterpolatePower( 0.0f, -640.0f, 2, rate );
+		SetPosX( posX );
+
+		if( rate >= 1.0f )
+		{
+			SetState( (int)STATE.HIDDEN, true );
+		}
+	}
+}
