@@ -7,7 +7,6 @@
  * two speed constants. The order of the calls inside each method is the order in which waves,
  * formations and enemies are handed to XDatabase.
  */
-using Server.Shared.Info;
 
 /// <summary>
 /// A static holder with a single public entry point. The twelve private stage builders are reached
