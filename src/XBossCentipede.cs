@@ -192,7 +192,7 @@ public class XBossCentipede : XBossBase {
 		GenerateDropStoneList( numStoneTypes );
 
 		// 인트로 상태로 시작
-		SetState( (int)BOSSSTATE.INTRO, true );
+		SetState( (int)STATE.HIDDEN, true );
 	}
 
 	public override void
@@ -274,7 +274,7 @@ public class XBossCentipede : XBossBase {
 	public override bool
 	CheckCollision( JScreenObj screenObj ) {
 		// 인트로, 죽음일 때는 충돌 검사 중지;
-		if( m_state == (int)BOSSSTATE.INTRO || m_state == (int)BOSSSTATE.DEATH ) {
+		if( m_state == (int)STATE.HIDDEN || m_state == (int)STATE.DEATH ) {
 			return( false );
 		}
 
@@ -523,7 +523,7 @@ public class XBossCentipede : XBossBase {
 		( m_sceneManagerRef as XGameManager ).GameHUDManager.AddPopup( BOSS_SCORE, true );
 
 		for( int i = 0; i < m_bodyParts.Count; ++i ) {
-			m_bodyParts[i].SetState( (int)BASESTATE.DEATH, true );
+			m_bodyParts[i].SetState( (int)XCentipedeBodyPart.BODYSTATE.DEATH, true );
 		}
 	}
 
@@ -537,21 +537,21 @@ public class XBossCentipede : XBossBase {
 		bool checkFinish = true;
 
 		for( int i = 0; i < m_bodyParts.Count; ++i ) {
-			if( m_bodyParts[i].State != (int)BASESTATE.NONE ) {
+			if( m_bodyParts[i].State != (int)XCentipedeBodyPart.BODYSTATE.NONE ) {
 				checkFinish = false;
 				break;
 			}
 		}
 
 		if( checkFinish ) {
-			SetState( (int)BOSSSTATE.INTRO, true );
+			SetState( (int)STATE.HIDDEN, true );
 		}
 	}
 
 	protected override void
 	AttackBegin() {
 		for( int i = 0; i < m_bodyParts.Count; ++i ) {
-			m_bodyParts[i].SetState( (int)BASESTATE.INTRO, true );
+			m_bodyParts[i].SetState( (int)XCentipedeBodyPart.BODYSTATE.NORMAL, true );
 		}
 
 		SetAttackState( (int)ATTACKSTATE.NORMAL );

@@ -24,14 +24,14 @@ public class XBossManager {
 	public void Create() {
 		m_boss = CreateBoss( StageInfo.m_bossType );
 		if ( m_boss != null ) {
-			m_boss.SetState( (int) XBossBase.STATE.NORMAL, true );
+			m_boss.SetState( (int) XBossBase.STATE.WARNING, true );
 			m_sceneManagerRef.DebugOutput( "Boss: Life=" + m_boss.IniLife + ", Exp=" + m_boss.TotalExp + ", Gems=" + m_boss.NumStones );
 		}
 	}
 	
 	public void Destroy() {
 		if ( m_boss != null ) {
-			m_boss.SetState( (int) XBossBase.STATE.NONE, false );
+			m_boss.SetState( (int) XBossBase.STATE.HIDDEN, false );
 			m_boss.Destroy();
 			m_boss = null;
 		}
@@ -77,7 +77,7 @@ public class XBossManager {
 	// ユーティリティ
 	//********************************************************************************
 	public bool IsHidden() {
-		if ( m_boss != null && m_boss.State != XBossBase.STATE.HIDDEN ) {
+		if ( m_boss != null && m_boss.State != (int) XBossBase.STATE.HIDDEN ) {
 			return false;
 		}
 		

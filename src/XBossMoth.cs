@@ -303,7 +303,7 @@ public class XBossMoth : XBossBase
 
 		GenerateDropStoneList( new int[] { 40, 30, 15, 5, 0 } );
 
-		SetState( STATE_HIDE, true );
+		SetState( (int)STATE.HIDDEN, true );
 	}
 
 	public override void Destroy()
@@ -401,7 +401,7 @@ public class XBossMoth : XBossBase
 		m_spriteAntennas[1].SetRotation( rotAntenna );
 
 		// wing
-		if( m_state == STATE_ATTACK &&
+		if( m_state == (int)STATE.ATTACK &&
 			m_attackState != (int)ATTACKSTATE.WAIT_HIDDEN &&
 			m_attackState != (int)ATTACKSTATE.JUMP &&
 			m_attackState != (int)ATTACKSTATE.DASH )
@@ -537,8 +537,8 @@ public class XBossMoth : XBossBase
 
 	public override bool CheckCollision( JScreenObj screenObj )
 	{
-		if( m_state == STATE_HIDE ||
-			m_state == STATE_DESTROY )
+		if( m_state == (int)STATE.HIDDEN ||
+			m_state == (int)STATE.DEATH )
 		{
 			return false;
 		}

@@ -181,7 +181,7 @@ public class XBossMudCrab : XBossBase
 		
 		GenerateDropStoneList(new [] { 20, 30, 35, 10, 0 });
 		
-		SetState(STATE.READY_TO_ACTIVATE, true);
+		SetState((int)STATE.HIDDEN, true);
 	}
 	
 	public override void Destroy()
@@ -346,7 +346,7 @@ public class XBossMudCrab : XBossBase
 			}
 		}
 		
-		if (m_state == (int)STATE.READY_TO_ACTIVATE || m_state == (int)STATE.HARMLESS)
+		if (m_state == (int)STATE.HIDDEN || m_state == (int)STATE.DEATH)
 			return false;
 		
 		// lower shell
@@ -402,7 +402,7 @@ public class XBossMudCrab : XBossBase
 				return (m_lastCollidedChildObj as XMudCrabAntenna).ProcessHit(boomerang);
 		}
 		
-		m_sceneManagerRef.AudioManager.PlaySound(XGameManager.INSTANCE.AudioEnemyNoDamage, true, 0.0f);
+		m_sceneManagerRef.AudioManager.PlaySound(((XGameManager)m_sceneManagerRef).AudioEnemyNoDamage, true, 0.0f);
 		return true;
 	}
 	
@@ -470,8 +470,8 @@ public class XBossMudCrab : XBossBase
 			m_spriteBubbles[i].Explode();
 		}
 		
-		XGameManager.INSTANCE.ParticleManager.CreateExplosion(m_spriteBody.PosFinal, 9.0f, true);
-		XGameManager.INSTANCE.ParticleManager.CreateExpFlash(m_spriteBody.PosFinal, 6.0f);
+		((XGameManager)m_sceneManagerRef).ParticleManager.CreateExplosion(m_spriteBody.PosFinal, 9.0f, true);
+		((XGameManager)m_sceneManagerRef).ParticleManager.CreateExpFlash(m_spriteBody.PosFinal, 6.0f);
 	}
 	
 	protected override void DeathEnd()
@@ -492,7 +492,7 @@ public class XBossMudCrab : XBossBase
 	
 	protected override void AttackEnd()
 	{
-		m_sceneManagerRef.AudioManager.StopSound(XGameManager.INSTANCE.AudioArmRetreat);
+		m_sceneManagerRef.AudioManager.StopSound(((XGameManager)m_sceneManagerRef).AudioArmRetreat);
 		SetAttackState((int)ATTACKSTATE.NONE);
 	}
 	
@@ -678,7 +678,7 @@ public class XBossMudCrab : XBossBase
 	// attack state moveleft -------------------------------------------------
 	private void AttackStateEnter_MoveLeft()
 	{
-		m_sceneManagerRef.AudioManager.PlaySound(XGameManager.INSTANCE.AudioRobotWalk0, true, 0.0f);
+		m_sceneManagerRef.AudioManager.PlaySound(((XGameManager)m_sceneManagerRef).AudioRobotWalk0, true, 0.0f);
 		m_subState			= 0;
 		m_subStateTime		= 0.0f;
 	}
@@ -703,7 +703,7 @@ public class XBossMudCrab : XBossBase
 			
 			if (m_subStateTime >= 0.5f)
 			{
-				m_sceneManagerRef.AudioManager.PlaySound(XGameManager.INSTANCE.AudioRobotWalk1, true, 0.0f);
+				m_sceneManagerRef.AudioManager.PlaySound(((XGameManager)m_sceneManagerRef).AudioRobotWalk1, true, 0.0f);
 				m_fixedToePosX	= m_spriteLegs[0,0].GetToePos().x;
 				
 				m_subState		= 1;
@@ -727,7 +727,7 @@ public class XBossMudCrab : XBossBase
 			
 			if (m_subStateTime >= STEP_DURATION)
 			{
-				m_sceneManagerRef.AudioManager.PlaySound(XGameManager.INSTANCE.AudioRobotWalk0, true, 0.0f);
+				m_sceneManagerRef.AudioManager.PlaySound(((XGameManager)m_sceneManagerRef).AudioRobotWalk0, true, 0.0f);
 
 				m_subState		= 2;
 				m_subStateTime	= 0.0f;
@@ -763,7 +763,7 @@ public class XBossMudCrab : XBossBase
 	// attack state moveright ------------------------------------------------
 	private void AttackStateEnter_MoveRight()
 	{
-		m_sceneManagerRef.AudioManager.PlaySound(XGameManager.INSTANCE.AudioRobotWalk0, true, 0.0f);
+		m_sceneManagerRef.AudioManager.PlaySound(((XGameManager)m_sceneManagerRef).AudioRobotWalk0, true, 0.0f);
 		m_subState			= 0;
 		m_subStateTime		= 0.0f;
 	}
@@ -788,7 +788,7 @@ public class XBossMudCrab : XBossBase
 			
 			if (m_subStateTime >= 0.5f)
 			{
-				m_sceneManagerRef.AudioManager.PlaySound(XGameManager.INSTANCE.AudioRobotWalk1, true, 0.0f);
+				m_sceneManagerRef.AudioManager.PlaySound(((XGameManager)m_sceneManagerRef).AudioRobotWalk1, true, 0.0f);
 				m_fixedToePosX	= m_spriteLegs[1,0].GetToePos().x;
 				m_subState		= 1;
 				m_subStateTime	= 0.0f;
@@ -811,7 +811,7 @@ public class XBossMudCrab : XBossBase
 			
 			if (m_subStateTime >= STEP_DURATION)
 			{
-				m_sceneManagerRef.AudioManager.PlaySound(XGameManager.INSTANCE.AudioRobotWalk0, true, 0.0f);
+				m_sceneManagerRef.AudioManager.PlaySound(((XGameManager)m_sceneManagerRef).AudioRobotWalk0, true, 0.0f);
 
 				m_subState		= 2;
 				m_subStateTime	= 0.0f;
@@ -994,7 +994,7 @@ public class XBossMudCrab : XBossBase
 		int	bubbleIndex	= -1;
 		for (int i=0; i<m_spriteBubbles.Count; i++)
 		{
-			if (m_spriteBubbles[i].State == (int)STATE.READY_TO_ACTIVATE)
+			if (m_spriteBubbles[i].State == (int)XMudCrabBubble.STATE.HIDDEN)
 			{
 				bubbleIndex	= i;
 				break;
@@ -1026,7 +1026,7 @@ public class XBossMudCrab : XBossBase
 		{
 			if (m_subStateTime >= 0.5f)
 			{
-				m_sceneManagerRef.AudioManager.PlaySound(XGameManager.INSTANCE.AudioBubble, true, 0.0f);
+				m_sceneManagerRef.AudioManager.PlaySound(((XGameManager)m_sceneManagerRef).AudioBubble, true, 0.0f);
 				
 				m_targetShellOffset	= SHELLOFFSET_BUBBLE_CLOSE;
 				

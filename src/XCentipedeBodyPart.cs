@@ -230,7 +230,7 @@ public class XCentipedeBodyPart : JAnimSprite {
             m_bossRef.DropStoneList.RemoveAt(0);
 
             Vector2 rotDir = JTools.ConvertRotToDir(JTools.RandomF(-15f, 15f));
-            ((XGameManager)m_sceneManagerRef).StoneManager.CreateStone(i, m_posFinal, rotDir);
+            ((XGameManager)m_sceneManagerRef).StoneManager.CreateStone(i, m_posFinal, rotDir, 0f);
           }
 
           m_deathExpTimer = 1f;

@@ -237,7 +237,7 @@ public class XGameHUDBossLife : JScreenObj
     {
         XGameManager gameManager = (XGameManager)m_sceneManagerRef;
 
-        if ( gameManager.State != (int)XGameManager.STATE.INSTORY_BOSSIN ) {
+        if ( gameManager.State != (int)XGameManager.STATE.FADEIN ) {
             SetState( (int)STATE.FADE_IN, true );
         }
     }

@@ -240,7 +240,7 @@ public class XStone:JSprite{
 		Vector2 posTo=m_pos + m_moveVecor*deltaTime;
 		bool isCollided=false;
 		
-		if( ((XGameManager)m_sceneManagerRef).MainChara.State == (int)XChara.STATE.DROP ){
+		if( ((XGameManager)m_sceneManagerRef).MainChara.State == (int)XMainChara.STATE.NORMAL ){
 			isCollided=MoveWithCollisionCheck( posTo, ((XGameManager)m_sceneManagerRef).MainChara.CollisionObjForGems );
 		}else{
 			SetPos(posTo);
@@ -285,7 +285,7 @@ public class XStone:JSprite{
 		Transform();
 		
 		if( CheckCollision(((XGameManager)m_sceneManagerRef).MainChara) ){
-			if( ((XGameManager)m_sceneManagerRef).MainChara.State == (int)XChara.STATE.DROP ){
+			if( ((XGameManager)m_sceneManagerRef).MainChara.State == (int)XMainChara.STATE.NORMAL ){
 				((XGameManager)m_sceneManagerRef).MainChara.ProcessPickStone(this);
 				((XGameManager)m_sceneManagerRef).ParticleManager.CreateGemFlash(m_pos, m_spriteFlares[0].GetColor());
 			}

@@ -494,8 +494,8 @@ public class XGameManager : JSceneManager {
 	}
 
 	public void Debug_ForceStageClear() {
-		if(m_mainChara.State == (int)XMainChara.STATE.NORMAL  &&  m_stageClear.State == (int)XStageClear.STATE.NONE) {
-			m_stageClear.SetState((int)XStageClear.STATE.DONE, true);
+		if(m_mainChara.State == (int)XMainChara.STATE.NORMAL  &&  m_stageClear.State == (int)XStageClear.STATE.HIDDEN) {
+			m_stageClear.SetState((int)XStageClear.STATE.END, true);
 		}
 	}
 
@@ -783,7 +783,7 @@ public class XGameManager : JSceneManager {
 		m_bulletManager.Update(deltaTime);
 
 		//update enemies and bosses when get ready event is over
-		if(m_getReady.State == (int)XGetReady.STATE.NONE  &&  m_tutorial == null) {
+		if(m_getReady.State == (int)XGetReady.STATE.HIDDEN  &&  m_tutorial == null) {
 			m_bossManager.Update(deltaTime);
 			m_enemyManager.Update(deltaTime);
 		}
@@ -797,7 +797,7 @@ public class XGameManager : JSceneManager {
 			m_tutorial.Update(deltaTime);
 
 			//tutorial finished
-			if(m_tutorial.State == (int)XTutorial.STATE.NONE) {
+			if(m_tutorial.State == (int)XTutorial.STATE.HIDDEN) {
 				m_tutorial.Destroy();
 				m_tutorial = null;
 				m_getReady.Start();
@@ -812,7 +812,7 @@ public class XGameManager : JSceneManager {
 			SetState((int)STATE.LEVELUP);
 		}
 		//go to game over
-		else if(m_mainChara.State == (int)XMainChara.STATE.REMOVE) {
+		else if(m_mainChara.State == (int)XMainChara.STATE.DEAD) {
 			SetState((int)STATE.GAMEOVER);
 		}
 		//go to pause
@@ -822,13 +822,13 @@ public class XGameManager : JSceneManager {
 		//main chara normal, no event playing process game
 		else if(m_mainChara.State == (int)XMainChara.STATE.NORMAL) {
 			//check for stage clear when playing everything normally
-			if(m_stageClear.State == (int)XStageClear.STATE.NONE) {
+			if(m_stageClear.State == (int)XStageClear.STATE.HIDDEN) {
 				if(m_bossManager.IsHidden() && m_enemyManager.AllHidden  &&  m_stoneManager.AllHidden)  {
 					m_stageClear.Start();
 				}
 			}
 			//check if stage clear event done
-			else if(m_stageClear.State == (int)XStageClear.STATE.DONE) {
+			else if(m_stageClear.State == (int)XStageClear.STATE.END) {
 				//go to next stage
 				XGlobal.m_stage ++;
 
@@ -910,7 +910,7 @@ public class XGameManager : JSceneManager {
 
 	void StateUpdate_GameOver(float deltaTime) {
 		// Wait for user to select between Retry or Give Up - 2 options
-		if(m_eventManager.GameEventGameOver.State == (int)XGameEventGameOver.STATE.NONE) {
+		if(m_eventManager.GameEventGameOver.State == (int)XGameEventGameOver.STATE.HIDDEN) {
 			// Retry the game again
 			if(m_eventManager.GameEventGameOver.Result == XGameEventGameOver.RESULT.RETRY) {
 				XGlobal.SaveProgress();
@@ -941,7 +941,7 @@ public class XGameManager : JSceneManager {
 
 	void StateUpdate_Paused(float deltaTime) {
 		// Wait for user to select between Resume and Give Up - 2 options
-		if(m_eventManager.GameEventPaused.State == (int)XGameEventPaused.STATE.NONE) {
+		if(m_eventManager.GameEventPaused.State == (int)XGameEventPaused.STATE.HIDDEN) {
 			// Resume the game
 			if(m_eventManager.GameEventPaused.Result == XGameEventPaused.RESULT.RESUME) {
 				SetState((int)STATE.PLAY);
@@ -966,7 +966,7 @@ public class XGameManager : JSceneManager {
 
 	void StateUpdate_LevelUp(float deltaTime) {
 		//wait until event is done
-		if(m_eventManager.GameEventLevelUp.State == (int)XGameEventLevelUp.STATE.NONE) {
+		if(m_eventManager.GameEventLevelUp.State == (int)XGameEventLevelUp.STATE.HIDDEN) {
 			//update HUD
 			m_hudManager.UpdateForLevelUp();
 			//go to weapon upgrade
@@ -987,7 +987,7 @@ public class XGameManager : JSceneManager {
 	
 	void StateUpdate_Upgrade(float deltaTime) {
 		//wait until event is done
-		if(m_eventManager.GameEventWeaponUpgrade.State == (int)XGameEventWeaponUpgrade.STATE.NONE) {
+		if(m_eventManager.GameEventWeaponUpgrade.State == (int)XGameEventWeaponUpgrade.STATE.HIDDEN) {
 			//back to play state
 			SetState((int)STATE.PLAY);
 		}
@@ -1013,7 +1013,7 @@ public class XGameManager : JSceneManager {
 
 	void StateUpdate_EpisodeClear(float deltaTime) {
 		//wait until event is done
-		if(m_eventManager.GameEventEpisodeClear.State == (int)XGameEventEpisodeClear.STATE.NONE) {
+		if(m_eventManager.GameEventEpisodeClear.State == (int)XGameEventEpisodeClear.STATE.HIDDEN) {
 			SetState((int)STATE.FADEOUT);
 		}
 	}
