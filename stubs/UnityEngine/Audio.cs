@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine (UnityEngine): audio sources, clips and Resources.Load.
-// Nothing sounds; an AudioSource keeps the state it is given.
+// Nothing sounds; an AudioSource keeps the state it is given, except that a clip is blank (no
+// length), so a source that does not loop has finished as soon as it plays.
 using System;
 using System.IO;
 
@@ -16,7 +17,7 @@ namespace UnityEngine
 		public float volume { get; set; } = 1.0f;
 		public bool isPlaying { get; private set; }
 
-		public void Play() { isPlaying = clip != null; }
+		public void Play() { isPlaying = clip != null && loop; }
 		public void Stop() { isPlaying = false; }
 		public void Pause() { isPlaying = false; }
 	}
