@@ -15,6 +15,13 @@ public class XEnemyBase : JAnimSprite {
         TEST,
     }
 
+    public enum ANIM {
+        NORMAL,
+        SPIN,
+        DAMAGE,
+        SHOOT,
+    }
+
     public const int MINIMUM_SPLINE_NODES = 15;
 
     public const float FLINCH_DISTANCE = 120.0f;
@@ -517,7 +524,7 @@ public class XEnemyBase : JAnimSprite {
 
         Transform();
 
-        PlayAnim(ANIM.NORMAL, true);
+        PlayAnim((int)ANIM.NORMAL, true, false);
     }
 
     protected virtual void StateExit_StandBy() {
@@ -544,7 +551,7 @@ public class XEnemyBase : JAnimSprite {
             m_entryDuration = (dist / HOME_MOVE_SPEED);
         } // if ~ else.
 
-        PlayAnim(ANIM.NORMAL, true);
+        PlayAnim((int)ANIM.NORMAL, true, false);
     }
 
     void StateExit_Entry() {
@@ -592,7 +599,7 @@ public class XEnemyBase : JAnimSprite {
     protected virtual void StateEnter_Home() {
         m_nextBulletTimer = JTools.RandomF(0.0f, EpisodeInfo.m_nextBulletDelay.y);
 
-        PlayAnim(ANIM.NORMAL, true);
+        PlayAnim((int)ANIM.NORMAL, true, false);
     }
 
     protected virtual void StateExit_Home() {
@@ -618,7 +625,7 @@ public class XEnemyBase : JAnimSprite {
 
         m_nextBulletTimer = JTools.RandomF(0.0f, EpisodeInfo.m_nextBulletDelay.y);
 
-        PlayAnim(ANIM.NORMAL, true);
+        PlayAnim((int)ANIM.NORMAL, true, false);
     }
 
     void StateExit_Rest() {
@@ -663,7 +670,7 @@ public class XEnemyBase : JAnimSprite {
 
         m_backHomeDuration = (m_pathSpline.GetStraightDistance() / HOME_MOVE_SPEED);
 
-        PlayAnim(ANIM.NORMAL, true);
+        PlayAnim((int)ANIM.NORMAL, true, false);
     }
 
     void StateExit_BackHome() {
@@ -710,7 +717,7 @@ public class XEnemyBase : JAnimSprite {
         m_moveStartPos = m_pos;
         m_moveEndPos   = m_pos + m_deathMoveDir * DEATH_DISTANCE;
 
-        PlayAnim(ANIM.SPIN, true, true);
+        PlayAnim((int)ANIM.SPIN, true, true);
     }
 
     void StateExit_Death() {
@@ -853,7 +860,7 @@ public class XEnemyBase : JAnimSprite {
         m_moveStartPos = m_pos;
         m_moveEndPos   = m_pos + dir * FLINCH_DISTANCE;
 
-        PlayAnim(ANIM.DAMAGE, true);
+        PlayAnim((int)ANIM.DAMAGE, true, false);
     }
 
     void StateExit_Flinch() {
@@ -880,7 +887,7 @@ public class XEnemyBase : JAnimSprite {
 
         Transform();
 
-        PlayAnim(ANIM.NORMAL, true);
+        PlayAnim((int)ANIM.NORMAL, true, false);
     }
 
     void StateExit_Test() {
