@@ -98,12 +98,12 @@ public class XEnemyManager
                     if (bTestMode)
                     {
                         if (enemyInfo.m_myFormationInfo.IsFlyAway())
-                            newEnemy.SetState(XEnemyBase.HiddenState, true);
+                            newEnemy.SetState((int)XEnemyBase.STATE.HIDDEN, true);
                         else
-                            newEnemy.SetState(XEnemyBase.TestHomeState, true);
+                            newEnemy.SetState((int)XEnemyBase.STATE.TEST, true);
                     }
                     else
-                        newEnemy.SetState(XEnemyBase.WakeState, true);
+                        newEnemy.SetState((int)XEnemyBase.STATE.STANDBY, true);
 
                     // Add to the global enemies manager
                     m_enemyList.Add(newEnemy);
@@ -143,7 +143,7 @@ public class XEnemyManager
                 m_enemyCrab = new XEnemyCrab(m_sceneManagerRef);
                 m_enemyCrab.CreateCrab(bBlueAngryCrab);
                 m_enemyCrab.SetDrawLayer(currentDrawLayer);
-                m_enemyCrab.SetState(XEnemyCrab.WakeState, true);
+                m_enemyCrab.SetState((int)XEnemyCrab.STATE.STANDBY, true);
 
                 // Lower the current draw layer for the next enemy
                 currentDrawLayer = JTools.MinI(currentDrawLayer + 3, 699);
@@ -198,7 +198,7 @@ public class XEnemyManager
             XEnemyBase enemy = m_enemyList[index];
             enemy.Update(deltaTime);
 
-            if (enemy.State == XEnemyBase.HiddenState)
+            if (enemy.State == (int)XEnemyBase.STATE.HIDDEN)
             {
                 if (enemy.EnemyInfo.m_myFormationInfo.IsFlyAway())
                 {
@@ -209,15 +209,15 @@ public class XEnemyManager
                     hiddenStateHomeCount++;
                 }
             }
-            else if (enemy.State == XEnemyBase.HomeState)
+            else if (enemy.State == (int)XEnemyBase.STATE.HOME)
             {
                 homeStateCount++;
             }
-            else if (enemy.State == XEnemyBase.RestState)
+            else if (enemy.State == (int)XEnemyBase.STATE.REST)
             {
                 restStateCount++;
             }
-            else if (enemy.State == XEnemyBase.AttackState)
+            else if (enemy.State == (int)XEnemyBase.STATE.ATTACK)
             {
                 attackStateCount++;
             }
@@ -228,7 +228,7 @@ public class XEnemyManager
 
         // Update crab enemy if it exist
         if (m_enemyCrab != null)
-            m_bAllHidden = m_bAllHidden && m_enemyCrab.State == XEnemyCrab.HiddenState;
+            m_bAllHidden = m_bAllHidden && m_enemyCrab.State == (int)XEnemyCrab.STATE.HIDDEN;
 
         // Process stage progression
         ProcessStage(deltaTime);
@@ -271,7 +271,7 @@ public class XEnemyManager
                 {
                     foreach (XEnemyInfo enemyInfo in formationInfo.m_enemyList)
                     {
-                        if (enemyInfo.m_enemyRef.State == XEnemyBase.EntryMoveState)
+                        if (enemyInfo.m_enemyRef.State == (int)XEnemyBase.STATE.ENTRY)
                         {
                             bAllEnemiesLeftCave = false;
                             break;
@@ -329,7 +329,7 @@ public class XEnemyManager
             m_enemyCrab.Update(deltaTime);
 
             // If crab wakes state, when 1/2 of the enemies become hidden state, start the crab
-            if (m_enemyCrab.State == XEnemyCrab.WakeState)
+            if (m_enemyCrab.State == (int)XEnemyCrab.STATE.STANDBY)
             {
                 if (hiddenStateHomeCount >= m_homeEnemyCount / 2)
                 {
@@ -361,7 +361,7 @@ public class XEnemyManager
             int counter = 0;
             for (int index = 0; index < m_enemyList.Count; index++)
             {
-                if (m_enemyList[index].State == XEnemyBase.HomeState)
+                if (m_enemyList[index].State == (int)XEnemyBase.STATE.HOME)
                 {
                     if (counter == randomValue)
                     {
@@ -384,7 +384,7 @@ public class XEnemyManager
             int counter = 0;
             for (int index = 0; index < m_enemyList.Count; index++)
             {
-                if (m_enemyList[index].State == XEnemyBase.RestState)
+                if (m_enemyList[index].State == (int)XEnemyBase.STATE.REST)
                 {
                     if (counter == randomValue)
                     {
