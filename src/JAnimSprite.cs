@@ -35,7 +35,7 @@ public class JAnimSprite : JSprite
 
     public JAnimSprite(JSceneManager sceneManager) : base(sceneManager) { }
 
-    public int AddAnimSequence(float duration, int[] frameSequence)
+    public int AddAnimSequence(float duration, params int[] frameSequence)
     {
         JAnimObj animObj = new JAnimObj();
         animObj.Duration = duration;
