@@ -113,7 +113,7 @@ public class XEnemyBat : XEnemyBase
         m_iniLife = 24;
         m_life = m_iniLife;
 
-        GenerateDropStoneList(new int[]{ NON_DROPSTONE, NON_DROPSTONE, RED_DROPSTONE, RED_DROPSTONE, NON_DROPSTONE });
+        GenerateDropStoneList(new int[]{ 0, 0, 1, 1, 0 });
         
         SetState((int)STATE.ATTACK, true);
     }
@@ -178,8 +178,8 @@ public class XEnemyBat : XEnemyBase
     {
         base.PlayAnim(animIndex, bRepeat, bRestart, animTimeOffset);
         
-        if(animIndex == (int)DROPSTONE_ANIM.SHOOT) {
-            m_spriteWings.PlayAnim((int)DROPSTONE_ANIM.NORMAL, bRepeat, bRestart, animTimeOffset);
+        if(animIndex == (int)ANIM.SHOOT) {
+            m_spriteWings.PlayAnim((int)ANIM.NORMAL, bRepeat, bRestart, animTimeOffset);
         }
         else {
             m_spriteWings.PlayAnim(animIndex, bRepeat, bRestart, animTimeOffset);
@@ -233,7 +233,7 @@ public class XEnemyBat : XEnemyBase
         Vector2 destDist = new Vector2(MOVE_DIST_X * dirX, -MOVE_DIST_Y);
         m_moveStartPos = m_pos;
         m_moveEndPos = m_pos + destDist;
-        PlayAnim((int)DROPSTONE_ANIM.NORMAL, true, false);
+        PlayAnim((int)ANIM.NORMAL, true, false);
     }
     protected override void AttackStateExit_0()
     {
@@ -247,7 +247,7 @@ public class XEnemyBat : XEnemyBase
         if(t >= 1.0f) {
             if(m_pos.y < (m_sceneManagerRef as XGameManager).ScreenLimitBottom) {
                 SetPosY((m_sceneManagerRef as XGameManager).ScreenLimitTop);
-                SetState((int)STATE.SELF_DESTROY, true);
+                SetState((int)STATE.BACKHOME, true);
             }
             else {
                 if(m_bShoot == true &&
@@ -270,7 +270,7 @@ public class XEnemyBat : XEnemyBase
     protected override void AttackStateEnter_1()
     {
         m_waitPos = m_pos;
-        PlayAnim((int)DROPSTONE_ANIM.NORMAL, true, false);
+        PlayAnim((int)ANIM.NORMAL, true, false);
     }
     protected override void AttackStateExit_1()
     {
@@ -293,7 +293,7 @@ public class XEnemyBat : XEnemyBase
     {
         m_bFire = true;
         m_waitPos = m_pos;
-        PlayAnim((int)DROPSTONE_ANIM.SHOOT, true, false);
+        PlayAnim((int)ANIM.SHOOT, true, false);
     }
     protected override void AttackStateExit_2()
     {
