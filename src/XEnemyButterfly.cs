@@ -97,7 +97,7 @@ public class XEnemyButterfly : XEnemyBase
         m_iniLife = 9;
         m_life = m_iniLife;
 
-        GenerateDropStoneList(new int[]{ RED_DROPSTONE, NON_DROPSTONE, RED_DROPSTONE, NON_DROPSTONE, NON_DROPSTONE });
+        GenerateDropStoneList(new int[]{ 1, 0, 1, 0, 0 });
         
         SetState((int)STATE.ATTACK, true);
     }
@@ -200,7 +200,7 @@ public class XEnemyButterfly : XEnemyBase
         m_moveDuration = m_pathSpline.GetStraightDistance() / MOVE_SPEED;
         m_lastNodeIndex = 0;
 
-        PlayAnim((int)DROPSTONE_ANIM.NORMAL, true, false);
+        PlayAnim((int)ANIM.NORMAL, true, false);
     }
     protected override void AttackStateExit_0()
     {
@@ -232,7 +232,7 @@ public class XEnemyButterfly : XEnemyBase
 
         if(t >= 1.0f || m_pos.y < (m_sceneManagerRef as XGameManager).ScreenLimitBottom) {
             SetPosY((m_sceneManagerRef as XGameManager).ScreenLimitTop);
-            SetState((int)STATE.SELF_DESTROY, true);
+            SetState((int)STATE.BACKHOME, true);
         }
     }
 }
