@@ -170,7 +170,7 @@ public class XEnemyCrab : XEnemyBase
 		}
 		m_bDropHeart = true;
 
-		SetState( ( int )STATE.NORMAL, true );
+		SetState( ( int )STATE.HIDDEN, true );
 	}
 
     public override void Destroy()
@@ -322,7 +322,7 @@ public class XEnemyCrab : XEnemyBase
 		{
 			m_pathNodeIndex++;
 			if( m_pathNodeIndex >= ( m_path.Count - 1 ) )
-				SetState( ( int )STATE.NORMAL, true );
+				SetState( ( int )STATE.HIDDEN, true );
 			else
 				SetAttackState( ( int )ATTACKSTATE.WAIT );
 		}

@@ -95,7 +95,7 @@ public  class XEnemyDragonfly : XEnemyBase
         m_life = m_iniLife;
         GenerateDropStoneList( new int[] {0, 0, 1, 1, 0} );
 
-        SetState( ( int )STATE.NORMAL, true );
+        SetState( ( int )STATE.HIDDEN, true );
     }
 
     public override void Destroy()
@@ -170,7 +170,7 @@ public  class XEnemyDragonfly : XEnemyBase
 
     public override bool CheckCollision(JScreenObj screenObj)
     {
-        if( m_state == ( int )STATE.NORMAL || m_state == ( int )STATE.APPEAR || m_state == ( int )STATE.DIE )
+        if( m_state == ( int )STATE.HIDDEN || m_state == ( int )STATE.STANDBY || m_state == ( int )STATE.DEATH )
             return false;
 
         return base.CheckCollision( screenObj ) || m_spriteWings.CheckCollision( screenObj );
@@ -186,7 +186,7 @@ public  class XEnemyDragonfly : XEnemyBase
 	{
         m_bHitByRang = false;
         m_moveCounter = 0;
-        if( m_statePrev == ( int )STATE.BRITTLE || m_statePrev == ( int )STATE.CRACK )
+        if( m_statePrev == ( int )STATE.FLINCH )
             SetAttackState( ( int )ATTACKSTATE.MOVE );
         else
             SetAttackState( ( int )ATTACKSTATE.WAIT_SHORT );
@@ -308,7 +308,7 @@ public  class XEnemyDragonfly : XEnemyBase
             if( m_pos.y < ( ( XGameManager )m_sceneManagerRef ).ScreenLimitBottom )
             {
                 SetPosY( ( ( XGameManager )m_sceneManagerRef ).ScreenLimitTop );
-                SetState( ( int )STATE.RESPAWN, true );
+                SetState( ( int )STATE.BACKHOME, true );
             }
             else if( m_bMoveUp )
             {

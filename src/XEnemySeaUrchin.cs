@@ -132,7 +132,7 @@ public class XEnemySeaUrchin : XEnemyBase
 		
 		// 状態強制変更
 		
-		SetState((int)XEnemyBase.STATE.NORMAL, true);
+		SetState((int)XEnemyBase.STATE.HIDDEN, true);
 	}
 
 	//----------------------------------------------------
@@ -296,7 +296,7 @@ public class XEnemySeaUrchin : XEnemyBase
 
 	public override bool CheckCollision(JScreenObj screenObj)
 	{
-		if( m_state == (int)XEnemyBase.STATE.NORMAL || m_state == (int)XEnemyBase.STATE.DROP )
+		if( m_state == (int)XEnemyBase.STATE.HIDDEN || m_state == (int)XEnemyBase.STATE.DEATH )
 			return false;
 		
 		if( base.CheckCollision(screenObj) == true )
@@ -386,7 +386,7 @@ public class XEnemySeaUrchin : XEnemyBase
 
 			SetRotation(0.0f);
 
-			SetState((int)XEnemyBase.STATE.EXIT, true);
+			SetState((int)XEnemyBase.STATE.BACKHOME, true);
 		}
 	}
 }

@@ -135,7 +135,7 @@ public class XEnemySnail : XEnemyBase
 		
 		// 状態強制変更
 		
-		SetState((int)XEnemyBase.STATE.NORMAL, true);
+		SetState((int)XEnemyBase.STATE.HIDDEN, true);
 	}
 
 	//----------------------------------------------------
@@ -205,7 +205,7 @@ public class XEnemySnail : XEnemyBase
 
 				SetPosY(((XGameManager)m_sceneManagerRef).ScreenLimitTop);
 			
-				SetState((int)XEnemyBase.STATE.EXIT, true);
+				SetState((int)XEnemyBase.STATE.BACKHOME, true);
 			}
 			else
 			{

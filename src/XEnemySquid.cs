@@ -113,7 +113,7 @@ public class XEnemySquid : XEnemyBase
 		
 		// 状態強制変更
 		
-		SetState((int)XEnemyBase.STATE.NORMAL, true);
+		SetState((int)XEnemyBase.STATE.HIDDEN, true);
 	}
 
 	//----------------------------------------------------
@@ -196,7 +196,7 @@ public class XEnemySquid : XEnemyBase
 
 				SetPosY(((XGameManager)m_sceneManagerRef).ScreenLimitTop);
 				
-				SetState((int)XEnemyBase.STATE.EXIT, true);
+				SetState((int)XEnemyBase.STATE.BACKHOME, true);
 			}
 			else if( m_bShoot == true && m_pos.y > TouchHeroPosYLimit(100.0f) && JTools.RandomB() == true )
 			{

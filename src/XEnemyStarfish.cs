@@ -82,7 +82,7 @@ public class XEnemyStarfish : XEnemyBase
 
 		// 状態強制変更
 		
-		SetState((int)XEnemyBase.STATE.NORMAL, true);
+		SetState((int)XEnemyBase.STATE.HIDDEN, true);
 	}
 
 	//----------------------------------------------------
@@ -133,7 +133,7 @@ public class XEnemyStarfish : XEnemyBase
 
 			SetRotation(0.0f);
 			
-			SetState((int)XEnemyBase.STATE.EXIT, true);
+			SetState((int)XEnemyBase.STATE.BACKHOME, true);
 		}
 	}
 }
