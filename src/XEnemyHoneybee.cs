@@ -89,7 +89,7 @@ public class XEnemyHoneybee: XEnemyBase {
 		GenerateDropStoneList(new int[]{0, 0, 1, 0, 0});
 		
 		//set first state:
-		SetState(XEnemyBase.STATE.APPEAR, true);
+		SetState((int)XEnemyBase.STATE.STANDBY, true);
 	}
 	
 	//Destroy:
@@ -177,7 +177,7 @@ public class XEnemyHoneybee: XEnemyBase {
 	protected override	void	AttackBegin(){
 		m_bHitByRang = false;
 		m_moveCounter = 0;
-		if(m_statePrev == XEnemyBase.STATE.ATTACK_FLINCH || m_statePrev == XEnemyBase.STATE.DROPSTONE){
+		if(m_statePrev == (int)XEnemyBase.STATE.FLINCH){
 			SetAttackState( (int)ATTACKSTATE.MOVE );
 		}else{
 			SetAttackState( (int)ATTACKSTATE.WAIT_NORMAL );
@@ -330,7 +330,7 @@ public class XEnemyHoneybee: XEnemyBase {
 			//check for escape from bottom:
 			if(m_pos.y < ((XGameManager)m_sceneManagerRef).ScreenLimitBottom){
 				SetPosY(((XGameManager)m_sceneManagerRef).ScreenLimitTop);
-				SetState( XEnemyBase.STATE.REENTER, true);
+				SetState( (int)XEnemyBase.STATE.BACKHOME, true);
 			}else{
 				//decide if the bee will strafe or continue its current movement:
 				if(m_moveCounter >= 2 && m_pos.y > TouchHeroPosYLimit(140.0f)){

@@ -148,7 +148,7 @@ public class XEnemyJellyfish: XEnemyBase {
 		Transform();
 		
 		//set first state:
-		SetState(XEnemyBase.STATE.APPEAR, true);
+		SetState((int)XEnemyBase.STATE.STANDBY, true);
 	}
 	
 	//Destroy:
@@ -178,7 +178,7 @@ public class XEnemyJellyfish: XEnemyBase {
 		for(int i = 0; i < 2; i++){
 			if(m_bCapturingRang[i]){
 				m_capturingTimer[i] -= deltaTime;
-				if(m_capturingTimer[i] <= 0.0f || m_state == XEnemyBase.STATE.APPEAR || m_state == XEnemyBase.STATE.ENTER){
+				if(m_capturingTimer[i] <= 0.0f || m_state == (int)XEnemyBase.STATE.STANDBY || m_state == (int)XEnemyBase.STATE.ENTRY){
 					m_bCapturingRang[i] = false;
 				}
 			}
@@ -312,7 +312,7 @@ public class XEnemyJellyfish: XEnemyBase {
 		if(timeScale >= 1.0f){
 			if(m_pos.y < ((XGameManager)m_sceneManagerRef).ScreenLimitBottom){
 				SetPosY(((XGameManager)m_sceneManagerRef).ScreenLimitTop);
-				SetState( XEnemyBase.STATE.REENTER, true);
+				SetState( (int)XEnemyBase.STATE.BACKHOME, true);
 			}else{
 				SetAttackState( (int)ATTACKSTATE.MOVESIDEWAY );
 			}

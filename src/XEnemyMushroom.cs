@@ -60,7 +60,7 @@ public class XEnemyMushroom: XEnemyBase {
 		GenerateDropStoneList(new int[]{1, 1, 0, 0, 0});
 		
 		//set first state:
-		SetState(XEnemyBase.STATE.APPEAR, true);
+		SetState((int)XEnemyBase.STATE.STANDBY, true);
 	}
 	
 	
@@ -105,7 +105,7 @@ public class XEnemyMushroom: XEnemyBase {
 		if(timeScale >= 1.0f || m_pos.y < ((XGameManager)m_sceneManagerRef).ScreenLimitBottom){
 			SetPosY(((XGameManager)m_sceneManagerRef).ScreenLimitTop);
 			SetRotation(0.0f);
-			SetState( XEnemyBase.STATE.REENTER, true);
+			SetState( (int)XEnemyBase.STATE.BACKHOME, true);
 		}
 	}
 	
