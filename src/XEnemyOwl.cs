@@ -119,7 +119,7 @@ public class XEnemyOwl : XEnemyBase
 
 
 		//-------------------------------------
-		SetState( (int)ENEMYSTATE.ATTACK, true );
+		SetState( (int)STATE.HIDDEN, true );
 	}
 
 	public override void Destroy()
@@ -401,7 +401,7 @@ public class XEnemyOwl : XEnemyBase
 		//---------------------------------------
 		if( unitPos >= 1.0f )
 		{
-			SetState( (int)ENEMYSTATE.RETIRE, true );
+			SetState( (int)STATE.REST, true );
 		}
 	}
 

@@ -85,7 +85,7 @@ public class XEnemyPenguin : XEnemyBase
 
 
 		//-------------------------------------
-		SetState( (int)ENEMYSTATE.ATTACK, true );
+		SetState( (int)STATE.HIDDEN, true );
 	}
 
 	public override void Destroy()
@@ -255,7 +255,7 @@ public class XEnemyPenguin : XEnemyBase
 		//---------------------------------------
 		if( m_unitSplinePos >= 1.0f )
 		{
-			SetState( (int)ENEMYSTATE.RETIRE, true );
+			SetState( (int)STATE.REST, true );
 		}
 	}
 

@@ -146,7 +146,7 @@ public class XEnemyRabbit : XEnemyBase
 
 
 		//-------------------------------------
-		SetState( (int)ENEMYSTATE.ATTACK, true );
+		SetState( (int)STATE.HIDDEN, true );
 	}
 
 	public override void Destroy()
@@ -352,7 +352,7 @@ public class XEnemyRabbit : XEnemyBase
 			SetPosY( (m_sceneManagerRef as XGameManager).ScreenLimitTop );
 			SetRotation( 0.0f );
 
-			SetState( (int)ENEMYSTATE.RETURN, true );
+			SetState( (int)STATE.BACKHOME, true );
 		}
 	}
 
