@@ -99,7 +99,7 @@ public class XEnemyButterfly : XEnemyBase
 
         GenerateDropStoneList(new int[]{ 1, 0, 1, 0, 0 });
         
-        SetState((int)STATE.ATTACK, true);
+        SetState((int)STATE.HIDDEN, true);
     }
     public override void Destroy()
     {        
