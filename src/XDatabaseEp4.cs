@@ -1413,7 +1413,7 @@ public static class XDatabaseEp4
     static XStageInfo ConstructStageInfo_4_12() {
         XStageInfo info = new XStageInfo();
 
-        info.m_bossType = BOSS_TYPE.KING_JELLYFISH;
+        info.m_bossType = (int) XBossManager.TYPE.MUDCRAB;
         // Returned as the twelfth and last entry of m_stageList.
         return info;
     }
