@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using DRAWLAYER = XGlobal.DRAW_LAYER;
 
 public class XGameEventLevelUp : JScreenObj
 {

@@ -10,6 +10,20 @@ public static class XGlobal
 		TIMEATTACK_MODE
 	}
 
+	public static class DRAW_LAYER
+	{
+		public const int HUD_TITLE_HERO = 100;
+		public const int HUD_TITLE_WINGS = 101;
+		public const int HUD_TITLE = 102;
+		public const int HUD_TITLE_SUBTITLE = 103;
+		public const int HUD_TITLE_FREE = 104;
+		public const int HUD_TITLE_BUTTONS = 106;
+		public const int HUD_PROMO_SCREENSHOT = 100;
+		public const int HUD_PROMO_WANTMORE = 110;
+		public const int HUD_PROMO_FULLVERSION = 111;
+		public const int EVENT_LEVELUP_HUD = 601;
+	}
+
 	public enum RANGSTATUS
 	{
 		SIZE,
