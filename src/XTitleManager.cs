@@ -345,7 +345,7 @@ public class XTitleManager : JSceneManager {
 	}
 	
 	private void StateUpdate_MainMenu( float deltaTime ) {
-		if ( m_overlayManager.TitleOverlayMain.State == XTitleOverlayMain.STATE.DONE ) {
+		if ( m_overlayManager.TitleOverlayMain.State == (int) XTitleOverlayMain.STATE.HIDDEN ) {
 			if ( m_overlayManager.TitleOverlayMain.Result == XTitleOverlayMain.RESULT.PLAY ) {
 				// フリー版であればエピソード選択をスキップ
 				if ( XGlobal.FREE_VERSION ) {
@@ -380,7 +380,7 @@ public class XTitleManager : JSceneManager {
 	}
 	
 	private void StateUpdate_EpisodeSelect( float deltaTime ) {
-		if ( m_overlayManager.TitleOverlayEpisode.State == XTitleOverlayEpisode.STATE.DONE ) {
+		if ( m_overlayManager.TitleOverlayEpisode.State == (int) XTitleOverlayEpisode.STATE.HIDDEN ) {
 			if ( m_overlayManager.TitleOverlayEpisode.Result == XTitleOverlayEpisode.RESULT.EPISODE ) {
 				SetState   ( (int) STATE.STAGE_SELECT );
 			}
@@ -398,19 +398,19 @@ public class XTitleManager : JSceneManager {
 	}
 	
 	private void StateUpdate_StageSelect( float deltaTime ) {
-		if ( m_overlayManager.TitleOverlayStage.State == XTitleOverlayStage.STATE.DONE ) {
+		if ( m_overlayManager.TitleOverlayStage.State == (int) XTitleOverlayStage.STATE.HIDDEN ) {
 			if ( m_overlayManager.TitleOverlayStage.Result == XTitleOverlayStage.RESULT.STAGE ) {
-				XGlobal.m_gameMode = (int) XGlobal.GAME_MODE.STORY;
+				XGlobal.m_gameMode = (int) XGlobal.GAMEMODE.RPG_MODE;
 				XGlobal.m_stage = m_overlayManager.TitleOverlayStage.ClickedStage;
 				SetState   ( (int) STATE.FADEOUT );
 			}
 			else if ( m_overlayManager.TitleOverlayStage.Result == XTitleOverlayStage.RESULT.SCOREATTACK ) {
-				XGlobal.m_gameMode = (int) XGlobal.GAME_MODE.SCORE_ATTACK;
+				XGlobal.m_gameMode = (int) XGlobal.GAMEMODE.SCOREATTACK_MODE;
 				XGlobal.m_stage = 0;
 				SetState   ( (int) STATE.FADEOUT );
 			}
 			else if ( m_overlayManager.TitleOverlayStage.Result == XTitleOverlayStage.RESULT.TIMEATTACK ) {
-				XGlobal.m_gameMode = (int) XGlobal.GAME_MODE.TIME_ATTACK;
+				XGlobal.m_gameMode = (int) XGlobal.GAMEMODE.TIMEATTACK_MODE;
 				XGlobal.m_stage = 0;
 				SetState   ( (int) STATE.FADEOUT );
 			}
@@ -443,7 +443,7 @@ public class XTitleManager : JSceneManager {
 	}
 	
 	private void StateUpdate_Settings( float deltaTime ) {
-		if ( m_overlayManager.TitleOverlaySettings.State == XTitleOverlaySettings.STATE.DONE ) {
+		if ( m_overlayManager.TitleOverlaySettings.State == (int) XTitleOverlaySettings.STATE.HIDDEN ) {
 			if ( m_overlayManager.TitleOverlaySettings.Result == XTitleOverlaySettings.RESULT.SAVESLOT ) {
 				SetState   ( (int) STATE.SAVE_SLOT );
 			}
@@ -469,7 +469,7 @@ public class XTitleManager : JSceneManager {
 	}
 	
 	private void StateUpdate_Info( float deltaTime ) {
-		if ( m_overlayManager.TitleOverlayInfo.State == XTitleOverlayInfo.STATE.DONE ) {
+		if ( m_overlayManager.TitleOverlayInfo.State == (int) XTitleOverlayInfo.STATE.HIDDEN ) {
 			SetState   ( (int) STATE.MAIN_MENU );
 		}
 	}
@@ -482,7 +482,7 @@ public class XTitleManager : JSceneManager {
 	}
 	
 	private void StateUpdate_SaveSlot( float deltaTime ) {
-		if ( m_overlayManager.TitleOverlaySaveSlot.State == XTitleOverlaySaveSlot.STATE.DONE ) {
+		if ( m_overlayManager.TitleOverlaySaveSlot.State == (int) XTitleOverlaySaveSlot.STATE.HIDDEN ) {
 			SetState   ( (int) STATE.SETTINGS );
 		}
 	}
@@ -495,7 +495,7 @@ public class XTitleManager : JSceneManager {
 	}
 	
 	private void StateUpdate_ResetGame( float deltaTime ) {
-		if ( m_overlayManager.TitleOverlayReset.State == XTitleOverlayReset.STATE.DONE ) {
+		if ( m_overlayManager.TitleOverlayReset.State == (int) XTitleOverlayReset.STATE.HIDDEN ) {
 			if ( m_overlayManager.TitleOverlayReset.Result == XTitleOverlayReset.RESULT.RESET ) {
 				SetState   ( (int) STATE.RESET_DONE );
 			}
@@ -517,7 +517,7 @@ public class XTitleManager : JSceneManager {
 	}
 	
 	private void StateUpdate_ResetDone( float deltaTime ) {
-		if ( m_overlayManager.TitleOverlayResetDone.State == XTitleOverlayResetDone.STATE.DONE ) {
+		if ( m_overlayManager.TitleOverlayResetDone.State == (int) XTitleOverlayResetDone.STATE.HIDDEN ) {
 			SetState   ( (int) STATE.SETTINGS );
 		}
 	}
@@ -530,7 +530,7 @@ public class XTitleManager : JSceneManager {
 	}
 	
 	private void StateUpdate_Status( float deltaTime ) {
-		if ( m_overlayManager.TitleOverlayStatus.State == XTitleOverlayStatus.STATE.DONE ) {
+		if ( m_overlayManager.TitleOverlayStatus.State == (int) XTitleOverlayStatus.STATE.HIDDEN ) {
 			if ( m_stateBeforeStatus == XTitleManager.STATE.STAGE_SELECT ) {
 				SetState   ( (int) STATE.STAGE_SELECT );
 			}
@@ -551,7 +551,7 @@ public class XTitleManager : JSceneManager {
 	}
 	
 	private void StateUpdate_Leaderboard( float deltaTime ) {
-		if ( m_overlayManager.TitleOverlayLeaderboard.State == XTitleOverlayLeaderboard.STATE.DONE ) {
+		if ( m_overlayManager.TitleOverlayLeaderboard.State == (int) XTitleOverlayLeaderboard.STATE.HIDDEN ) {
 			if ( m_overlayManager.TitleOverlayLeaderboard.Result == XTitleOverlayLeaderboard.RESULT.SIGNIN ) {
 				SetState   ( (int) STATE.SIGNIN );
 			}
@@ -569,7 +569,7 @@ public class XTitleManager : JSceneManager {
 	}
 	
 	private void StateUpdate_SignIn( float deltaTime ) {
-		if ( m_overlayManager.TitleOverlaySignIn.State == XTitleOverlaySignIn.STATE.DONE ) {
+		if ( m_overlayManager.TitleOverlaySignIn.State == (int) XTitleOverlaySignIn.STATE.HIDDEN ) {
 			SetState   ( (int) STATE.LEADERBOARD );
 		}
 	}
@@ -582,7 +582,7 @@ public class XTitleManager : JSceneManager {
 	}
 	
 	private void StateUpdate_Promo( float deltaTime ) {
-		if ( m_overlayManager.TitleOverlayPromo.State == XTitleOverlayPromo.STATE.DONE ) {
+		if ( m_overlayManager.TitleOverlayPromo.State == (int) XTitleOverlayPromo.STATE.HIDDEN ) {
 			SetState   ( (int) STATE.STAGE_SELECT );
 		}
 	}
