@@ -39,12 +39,13 @@ public class GameHost
 	// A new run: nothing of an earlier one is left in the engine.
 	public GameHost( string prefsPath, int screenWidth, int screenHeight )
 	{
-		foreach ( GameObject obj in GameObject.s_live.ToArray() ) UnityEngine.Object.Destroy( obj );
+		GameObject.s_live.Clear();
 		Application.s_levelToLoad = null;
 		Application.s_quit = false;
 		UnityEngine.Input.s_keysHeld.Clear();
 		UnityEngine.Input.s_keysDown.Clear();
 		UnityEngine.Input.s_mouseHeld = false;
+		PlayGameServices.s_signedIn = false;
 		PlayerPrefs.FilePath = prefsPath;
 		Screen.width = screenWidth;
 		Screen.height = screenHeight;

@@ -41,7 +41,7 @@ public static class GPGManager
 
 public static class PlayGameServices
 {
-	private static bool s_signedIn;
+	internal static bool s_signedIn;	// a new run of the host starts signed out
 	private static bool s_debugLog;
 
 	public static void enableDebugLog( bool shouldEnable ) { s_debugLog = shouldEnable; }
