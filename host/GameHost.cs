@@ -46,6 +46,9 @@ public class GameHost
 		UnityEngine.Input.s_keysDown.Clear();
 		UnityEngine.Input.s_mouseHeld = false;
 		PlayGameServices.s_signedIn = false;
+		XDatabase.m_episodeList.Clear();			// the game's tables, which the logo fills, start empty as in a new process
+		XDatabase.m_levelExpList.Clear();
+		XDatabaseEntryPath.m_pathGroupList.Clear();
 		PlayerPrefs.FilePath = prefsPath;
 		Screen.width = screenWidth;
 		Screen.height = screenHeight;
