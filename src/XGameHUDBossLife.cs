@@ -237,7 +237,7 @@ public class XGameHUDBossLife : JScreenObj
     {
         XGameManager gameManager = (XGameManager)m_sceneManagerRef;
 
-        if ( gameManager.State != (int)XGameManager.STATE.FADEIN ) {
+        if ( gameManager.BossManager.Boss.State != (int)XBossBase.STATE.WARNING ) {
             SetState( (int)STATE.FADE_IN, true );
         }
     }
