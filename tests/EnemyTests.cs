@@ -158,7 +158,8 @@ public class EnemyTests
 
 // The third stage of a game, the one with the bonus crab: the first two are cleared by the game's
 // own debug key, then the hero, made invincible by another, throws until the stage is clear; it
-// holds its fire while the crab walks by.
+// holds its fire while the crab walks by, and for 3 s in every 10 (a snail hit while it waits only
+// waits longer, so endless fire at one can keep it waiting for ever).
 public sealed class ThirdStagePlay : IDisposable
 {
 	public readonly EnemyPlay Play = new EnemyPlay();
@@ -183,7 +184,7 @@ public sealed class ThirdStagePlay : IDisposable
 			MaxAttacks = game.EpisodeInfo.MaxNumAttacks;
 			Play.Key( "I" );
 			while ( XGlobal.m_stage == 2 && Play.Frames < 400 * 60 )
-				Play.Step( Play.Frames == 0 || Play.CrabState.Last() != EnemyPlay.ATTACK );
+				Play.Step( ( Play.Frames == 0 || Play.CrabState.Last() != EnemyPlay.ATTACK ) && Play.Frames % 600 < 420 );
 			Cleared = XGlobal.m_stage == 3;
 		}
 		finally { JGlobal.ENABLE_DEBUGKEY = false; }
