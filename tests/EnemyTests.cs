@@ -13,6 +13,17 @@ public sealed class EnemyPlay : IDisposable
 		HOME = (int)XEnemyBase.STATE.HOME, REST = (int)XEnemyBase.STATE.REST, BACKHOME = (int)XEnemyBase.STATE.BACKHOME,
 		DEATH = (int)XEnemyBase.STATE.DEATH, FLINCH = (int)XEnemyBase.STATE.FLINCH, ATTACK = (int)XEnemyBase.STATE.ATTACK;
 
+	// The changes XEnemyBase's states make. A frame may hold two of them (an enemy reaches its cell,
+	// or its rest, and the manager picks it to attack in the same update), so a change seen from one
+	// frame to the next is one step or two.
+	private static readonly Dictionary<int, int[]> NEXT = new Dictionary<int, int[]>
+	{
+		{ HIDDEN, new int[0] }, { STANDBY, new[] { ENTRY } }, { ENTRY, new[] { HOME, HIDDEN, DEATH } },
+		{ HOME, new[] { ATTACK, FLINCH, DEATH } }, { REST, new[] { ATTACK, FLINCH, DEATH } }, { FLINCH, new[] { ATTACK, DEATH } },
+		{ ATTACK, new[] { BACKHOME, REST, DEATH } }, { BACKHOME, new[] { REST, DEATH } }, { DEATH, new[] { HIDDEN } },
+	};
+	public static bool Follows( int from, int to ) { return NEXT[from].Contains( to ) || NEXT[from].Any( m => NEXT[m].Contains( to ) ); }
+
 	public readonly GameRun Run;
 	public XGameManager Game { get { return Run.Manager<XGameManager>(); } }
 	public List<XEnemyBase> Enemies;
@@ -106,7 +117,7 @@ public class EnemyTests
 				play.Step( firstWaveOut );
 				int[] states = play.States.Last();
 				firstWaveOut = Enumerable.Range( 0, states.Length ).Any( e => play.Wave( e ) == 0 && ( states[e] == EnemyPlay.STANDBY || states[e] == EnemyPlay.ENTRY ) );
-				inCell.UnionWith( Enumerable.Range( 0, states.Length ).Where( e => states[e] == EnemyPlay.HOME ) );
+				inCell.UnionWith( Enumerable.Range( 0, states.Length ).Where( e => states[e] == EnemyPlay.HOME || states[e] == EnemyPlay.ATTACK ) );
 			}
 
 			var changes = play.Changes().ToList();
@@ -126,9 +137,9 @@ public class EnemyTests
 				XEnemyInfo info = play.Infos[e];
 				if ( play.IsHome( e ) )
 				{
-					int f = changes.First( c => c.e == e && c.to == EnemyPlay.HOME ).f;
-					Assert.Equal( EnemyPlay.ENTRY, play.States[f - 1][e] );
-					Assert.InRange( ( play.Pos[f][e] - XDatabase.ConvertMapPoint( info.m_homePoint.Value ) ).magnitude, 0.0f, 8.0f );
+					var arrival = changes.First( c => c.e == e && c.from == EnemyPlay.ENTRY );
+					Assert.Contains( arrival.to, new[] { EnemyPlay.HOME, EnemyPlay.ATTACK } );	// in its cell, maybe picked to attack at once
+					Assert.InRange( ( play.Pos[arrival.f][e] - XDatabase.ConvertMapPoint( info.m_homePoint.Value ) ).magnitude, 0.0f, 8.0f );
 				}
 				else if ( !changes.Any( c => c.e == e && c.to == EnemyPlay.DEATH ) )
 				{
@@ -240,7 +251,7 @@ public class EnemyStateTests : IClassFixture<ThirdStagePlay>
 	{
 		var changes = m_play.Changes().ToList();
 		Assert.All( changes.Where( c => c.to == EnemyPlay.HOME ), c => Assert.True( c.from == EnemyPlay.ENTRY && m_play.IsHome( c.e ) ) );
-		Assert.All( changes.Where( c => c.from == EnemyPlay.HOME ), c => Assert.Contains( c.to, new[] { EnemyPlay.ATTACK, EnemyPlay.FLINCH, EnemyPlay.DEATH } ) );
+		Assert.All( changes.Where( c => c.from == EnemyPlay.HOME ), c => Assert.True( EnemyPlay.Follows( c.from, c.to ) ) );
 		Assert.Contains( changes, c => c.from == EnemyPlay.HOME && c.to == EnemyPlay.ATTACK );
 		Assert.All( changes.Where( c => !m_play.IsHome( c.e ) ), c => Assert.Contains( c.to, new[] { EnemyPlay.ENTRY, EnemyPlay.DEATH, EnemyPlay.HIDDEN } ) );
 	}
@@ -250,8 +261,7 @@ public class EnemyStateTests : IClassFixture<ThirdStagePlay>
 	public void AnEnemyBackFromItsAttackRestsAndAttacksAgain()
 	{
 		var changes = m_play.Changes().ToList();
-		Assert.All( changes.Where( c => c.from == EnemyPlay.ATTACK ), c => Assert.Contains( c.to, new[] { EnemyPlay.BACKHOME, EnemyPlay.REST, EnemyPlay.DEATH } ) );
-		Assert.All( changes.Where( c => c.from == EnemyPlay.BACKHOME ), c => Assert.Contains( c.to, new[] { EnemyPlay.REST, EnemyPlay.DEATH } ) );
+		Assert.All( changes.Where( c => c.from == EnemyPlay.ATTACK || c.from == EnemyPlay.BACKHOME ), c => Assert.True( EnemyPlay.Follows( c.from, c.to ) ) );
 		Assert.Contains( changes, c => c.from == EnemyPlay.BACKHOME && c.to == EnemyPlay.REST );
 		Assert.Contains( changes, c => c.from == EnemyPlay.REST && c.to == EnemyPlay.ATTACK );
 	}
@@ -262,8 +272,7 @@ public class EnemyStateTests : IClassFixture<ThirdStagePlay>
 	public void NoMoreEnemiesSetOutToAttackThanTheEpisodeAllows()
 	{
 		var changes = m_play.Changes().ToList();
-		Assert.All( changes.Where( c => c.to == EnemyPlay.ATTACK ), c => Assert.Contains( c.from, new[] { EnemyPlay.HOME, EnemyPlay.REST, EnemyPlay.FLINCH } ) );
-		Assert.All( changes.Where( c => c.from == EnemyPlay.FLINCH ), c => Assert.Contains( c.to, new[] { EnemyPlay.ATTACK, EnemyPlay.DEATH } ) );
+		Assert.All( changes.Where( c => c.to == EnemyPlay.ATTACK || c.from == EnemyPlay.FLINCH ), c => Assert.True( EnemyPlay.Follows( c.from, c.to ) ) );
 		var started = new HashSet<int>();
 		int most = 0;
 		foreach ( var frame in changes.GroupBy( c => c.f ) )
