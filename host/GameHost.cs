@@ -90,6 +90,7 @@ public class GameHost
 			obj.AddComponent<Renderer>().material = material;
 			obj.AddComponent<LinkedSpriteManager>().material = material;
 		}
+		new GameObject( "_DebugOutput", typeof( GUIText ) );
 		SceneManager = (JSceneManager)new GameObject( name + "Manager" ).AddComponent( SCENE_MANAGERS[name] );
 	}
 
