@@ -519,6 +519,8 @@ public class XTitleOverlayPromo : JScreenObj
 		// Full version.
 		m_buttonFullVersion.Destroy();
 		m_buttonFullVersion = null;
+
+		base.Destroy();
 	}
 	// -------------------------------------------------------
 	public override void Transform()
