@@ -312,7 +312,13 @@ public class JAudioManager
         JAudioSource audioSource = new JAudioSource(this);
         if (audioSource.Create(JAudioSource.TYPE.SOUND, audioFile, bLoop))
         {
-            int result = m_soundSourceList.Count;
+            int result;
+            if (m_soundClipNameDict.TryGetValue(audioFile, out result))
+            {
+                audioSource.Destroy();
+                return result;
+            }
+            result = m_soundSourceList.Count;
             m_soundSourceList.Add(audioSource);
             m_soundClipNameDict.Add(audioFile, result);
             return result;
@@ -447,7 +453,13 @@ public class JAudioManager
         JAudioSource audioSource = new JAudioSource(this);
         if (audioSource.Create(JAudioSource.TYPE.MUSIC, audioFile, bLoop))
         {
-            int result = m_musicSourceList.Count;
+            int result;
+            if (m_musicClipNameDict.TryGetValue(audioFile, out result))
+            {
+                audioSource.Destroy();
+                return result;
+            }
+            result = m_musicSourceList.Count;
             m_musicSourceList.Add(audioSource);
             m_musicClipNameDict.Add(audioFile, result);
             return result;
@@ -509,9 +521,9 @@ public class JAudioManager
 
     public void SetMusicVolume( int audioIndex, float volume )
     {
-        for (int i = 0; i < m_musicSourceList.Count; i++)
+        if (audioIndex >= 0 && audioIndex < m_musicSourceList.Count)
         {
-            m_musicSourceList[i].SetVolume(volume);
+            m_musicSourceList[audioIndex].SetVolume(volume);
         }
     }
 
