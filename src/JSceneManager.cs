@@ -179,8 +179,11 @@ public class JSceneManager : MonoBehaviour
 
 		// FPS更新
 		m_fpsTimeleft -= deltaTime;
-		m_fpsAccum += Time.timeScale / deltaTime;
-		m_fpsNumFrames++;
+		if (deltaTime > 0.0f)
+		{
+			m_fpsAccum += Time.timeScale / deltaTime;
+			m_fpsNumFrames++;
+		}
 		if (m_fpsTimeleft <= 0.0f)
 		{
 			m_fps = (int)(m_fpsAccum / m_fpsNumFrames);
