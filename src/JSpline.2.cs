@@ -113,6 +113,10 @@ public class JSpline
 	{
 		//  node 위치 조정
 		m_nodeList[m_nodeCount - 1].pos = m_nodeList[0].pos;
+		m_straightDist -= m_nodeList[m_nodeCount - 2].distance;
+		m_nodeList[m_nodeCount - 2].distance = ( m_nodeList[m_nodeCount - 1].pos - m_nodeList[m_nodeCount - 2].pos ).magnitude;
+		m_straightDist += m_nodeList[m_nodeCount - 2].distance;
+		m_acculateDist = m_straightDist;
 
 		//  계산
 		Vector3 startSlope = m_nodeList[1].pos - m_nodeList[0].pos;
