@@ -378,6 +378,10 @@ public class JSprite : JScreenObj
 		}
 		else
 		{
+			while ( m_uvFrames.Count < frameIndex )
+			{
+				m_uvFrames.Add( JIntVector2.zero );
+			}
 			m_uvFrames.Add( new JIntVector2( uvPosX, uvPosY ) );
 		}
 		
