@@ -303,10 +303,10 @@ public static class JTools
 	public static float Power( float amount, int power )
 	{
 		// Repeated multiplication: power 3 with amount 0.5 gives 0.125.
-		float result = amount;
-		for ( int i = 0; i < power - 1; ++i )
+		float result = 1.0f;
+		for ( int i = 0; i != power; i += (power > 0 ? 1 : -1) )
 		result *= amount;
-		return result;
+		return power < 0 ? 1.0f / result : result;
 	}
 
 	//------------------------------------------------------------
