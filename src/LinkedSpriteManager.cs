@@ -45,7 +45,7 @@ public class LinkedSpriteManager : SpriteManager
 			for( i = 0 ; i < playingAnimations.Count; i++ )
 			{
 				tempSprite = (Sprite) playingAnimations[i];
-				if( !tempSprite.StepAnim( animTimeElapsed ) ) playingAnimations.Remove( tempSprite );
+				if( !tempSprite.StepAnim( animTimeElapsed ) ) { playingAnimations.RemoveAt( i ); --i; }
 			}
 			uvsChanged = true;
 		}
