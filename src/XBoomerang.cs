@@ -421,10 +421,10 @@ public class XBoomerang : JScreenObj
             for (int i = 0; i < hitObjectList.Count; ++i)
             {
 				if (hitObjectList[i] is XEnemyBase) {
-					hit = ((XEnemyBase)hitObjectList[i]).ProcessHit(this);
+					hit |= ((XEnemyBase)hitObjectList[i]).ProcessHit(this);
 
 				} else if (hitObjectList[i] is XBossBase) {
-					hit = ((XBossBase)hitObjectList[i]).ProcessHit(this);
+					hit |= ((XBossBase)hitObjectList[i]).ProcessHit(this);
 				}
 			}
 			
@@ -485,10 +485,10 @@ public class XBoomerang : JScreenObj
             for (int i = 0; i < hitObjectList.Count; ++i)
             {
 				if (hitObjectList[i] is XEnemyBase) {
-					hit = ((XEnemyBase)hitObjectList[i]).ProcessHit(this);
+					hit |= ((XEnemyBase)hitObjectList[i]).ProcessHit(this);
 
 				} else if (hitObjectList[i] is XBossBase) {
-					hit = ((XBossBase)hitObjectList[i]).ProcessHit(this);
+					hit |= ((XBossBase)hitObjectList[i]).ProcessHit(this);
 				}
 			}
 			
