@@ -620,6 +620,7 @@ public class XBossMoth : XBossBase
 	public override void StartHitEffect( float effectDuration )
 	{
 		m_spriteBody.StartHitEffect( effectDuration );
+		m_spriteFace.StartHitEffect( effectDuration );
 		m_spriteTail.StartHitEffect( effectDuration );
 		for( int i = 0; i < 2; ++i )
 		{
