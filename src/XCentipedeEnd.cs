@@ -331,6 +331,7 @@ public class XCentipedeEnd : XCentipedeBodyPart
 		SetUVFrameIndex(1);
 		
 		// off
+		m_bBroken = true;
 		m_spriteGun.SetAlpha(0f);
 		m_spriteGunLamp.SetAlpha(0f);
 		
