@@ -55,6 +55,11 @@ public class XFadeManager
 		}
 		m_spriteFadeList.Clear();
 
+		if (m_spriteHourGlass != null) {
+			m_spriteHourGlass.Destroy();
+			m_spriteHourGlass = null;
+		}
+
 		m_layerHourGlassRef = null;
 		m_layerScreenFadeRef = null;
 	}
