@@ -791,7 +791,7 @@ public class XGameEventEpisodeClear : JScreenObj
             m_spriteHeroTail.Show(true);
             m_spriteComplete.Show(true);
             m_spriteEpisode.Show(true);
-            m_numDispEpisode.Show(true);
+            m_numDispEpisode.Show(XGlobal.FULL_VERSION);
 
             m_spriteHeroCorona[0].Show(true);
             m_spriteHeroCorona[1].Show(true);
