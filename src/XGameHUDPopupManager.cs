@@ -46,12 +46,11 @@ public class XGameHUDPopupManager : JScreenObj
 	public override void Update(float deltaTime)
 	{
 		base.Update(deltaTime);
-		for (int i = 0; i < m_slotList.Count; i++)
+		for (int i = m_slotList.Count - 1; i >= 0; i--)
 		{
 			if (!m_popupObjList[m_slotList[i]].Shown)
 			{
 				m_slotList.RemoveAt(i);
-				break;
 			}
 		}
 		for (int i = 0; i < m_slotList.Count; i++)
@@ -96,6 +95,7 @@ public class XGameHUDPopupManager : JScreenObj
 		m_popupObjList[num].SetTargetPosX(m_pos.x);
 		m_popupObjList[num].SetColor((!bBonus) ? XGlobal.COLOR_POPUP : XGlobal.COLOR_BONUS);
 		m_popupObjList[num].Start(bBonus);
+		m_slotList.Remove(num);
 		m_slotList.Add(num);
 	}
 
