@@ -40,7 +40,7 @@ public class XHUDProgressBar : JScreenObj {
 		base.Update( deltaTime );
 		
 		// update progress
-		if( m_currentProgressRate < m_targetProgressRate ) {
+		if( m_currentProgressRate > m_targetProgressRate ) {
 			m_currentProgressRate = m_targetProgressRate; // just update
 		} else {
 			float increaseRate = 20.0f;
