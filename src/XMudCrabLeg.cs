@@ -96,7 +96,7 @@ public class XMudCrabLeg : JSprite
 
             m_refPointShin = AddRefPoint(new Vector2(-47f * scale, 61f * scale));
             m_refPointFoot = m_spriteShin.AddRefPoint(new Vector2(-17f * scale, -38f * scale));
-            m_refPointToe = m_spriteFoot.AddRefPoint(new Vector2(10f, -25f));
+            m_refPointToe = m_spriteFoot.AddRefPoint(new Vector2(10f * scale, -25f * scale));
         }
         else
         {
@@ -129,7 +129,7 @@ public class XMudCrabLeg : JSprite
 
             m_refPointShin = AddRefPoint(new Vector2(47f * scale, 61f * scale));
             m_refPointFoot = m_spriteShin.AddRefPoint(new Vector2(17f * scale, -38f * scale));
-            m_refPointToe = m_spriteFoot.AddRefPoint(new Vector2(-10f, -25f));
+            m_refPointToe = m_spriteFoot.AddRefPoint(new Vector2(-10f * scale, -25f * scale));
         }
     }
 
