@@ -55,7 +55,7 @@ public class XToggleButton:XRoundButton{
 		m_spriteStopSign.Transform();
 	}
 
-	public void Show(bool bShow){
+	public override void Show(bool bShow){
 		base.Show(bShow);
 		m_spriteStopSign.Show(bShow);
 	}
