@@ -264,7 +264,7 @@ public class XTurbanShellBaby : JAnimSprite
 
     Vector2 GetRandomPos()
     {
-        float randomDist = JTools.RandomF(MOVEROT_SPEED, RANDOM_RADIUS);
+        float randomDist = JTools.RandomF(0f, RANDOM_RADIUS);
         float randomRot = JTools.RandomF(0f, 360f);
         Vector2 randomDir = JTools.ConvertRotToDir(randomRot);
 
