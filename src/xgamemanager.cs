@@ -368,6 +368,10 @@ public class XGameManager : JSceneManager {
 		m_rangManager = null;
 		m_enemyManager.Destroy();
 		m_enemyManager = null;
+		m_bossManager.Destroy();
+		m_bossManager = null;
+		m_bulletManager.Destroy();
+		m_bulletManager = null;
 		m_getReady.Destroy();
 		m_getReady = null;
 
