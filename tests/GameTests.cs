@@ -87,6 +87,25 @@ public class GameTests
 	}
 
 	[Fact]
+	public void PopupsThatEndInTheSameFrameFreeTheirPlacesSoTheNextPopupStandsOnTop()
+	{
+		string prefs = SavedGame();
+		using ( GameRun run = new GameRun( prefs ) )
+		{
+			XGameManager game = Play( run, 0, Stage( 0 ) );
+			for ( int i = 0; i < 3; i++ ) game.GameHUDManager.AddPopup( 10, false );
+			object popups = TitleTests.Field( game.GameHUDManager, "m_hudPopupManager" );
+			XPopupNumber first = ( (XPopupNumber[])TitleTests.Field( popups, "m_popupObjList" ) )[0];
+			Assert.True( run.RunUntil( () => !first.Shown, 3.0f ) );
+			game.GameHUDManager.AddPopup( 10, false );
+			run.Run( 1.0f );
+			Assert.True( first.Shown );
+			Assert.Equal( ( (XGameHUDPopupManager)popups ).Pos.y, first.Pos.y, 0 );
+		}
+		File.Delete( prefs );
+	}
+
+	[Fact]
 	public void TheTutorialsPagesTurnWithNextAndItIsThenMarkedSeen()
 	{
 		using ( GameRun run = new GameRun() )
@@ -196,6 +215,28 @@ public class GameTests
 			Assert.Equal( (int)XGameManager.STATE.PLAY, game.State );
 			Assert.Same( XDatabase.GetStageInfo( 0, 1 ), game.StageInfo );
 			Assert.True( run.RunUntil( () => Entering( game ) > 0 ) );
+		}
+		File.Delete( prefs );
+	}
+
+	[Fact]
+	public void TheCentipedesBrokenTailKeepsItsCannonHiddenWhileTheBeatenBossFades()
+	{
+		string prefs = SavedGame( "Slot0_StageUnlocked[2]", "11", "Slot0_bEpisodeUnlocked[1]", "1", "Slot0_bEpisodeUnlocked[2]", "1" );
+		using ( GameRun run = new GameRun( prefs ) )
+		{
+			XGameManager game = Play( run, 2, Stage( 11 ) );
+			XBossCentipede boss = (XBossCentipede)game.BossManager.Boss;
+			XCentipedeEnd tail = ( (System.Collections.Generic.List<XCentipedeBodyPart>)TitleTests.Field( boss, "m_bodyParts" ) ).OfType<XCentipedeEnd>().Single();
+			JSprite cannon = (JSprite)TitleTests.Field( tail, "m_spriteGun" );
+			Assert.True( run.RunUntil( () => boss.State == (int)XBossBase.STATE.ATTACK, 10.0f ) );
+			tail.SetState( (int)XCentipedeBodyPart.BODYSTATE.BROKEN );		// as its Update does when its life runs out
+			Assert.Equal( 0.0f, cannon.GetAlpha() );
+
+			DebugKeys( () => { run.Key( "I" ); run.Key( "K" ); } );
+			Assert.Equal( (int)XBossBase.STATE.DEATH, boss.State );
+			Assert.True( run.RunUntil( () => tail.GetAlpha() < 1.0f, 30.0f ) );
+			Assert.Equal( 0.0f, cannon.GetAlpha() );
 		}
 		File.Delete( prefs );
 	}

@@ -53,7 +53,7 @@ public class TitleTests
 		return new string( ( (List<char>)Field( obj, "m_text" ) ).FindAll( c => c != '\0' ).ToArray() );
 	}
 
-	static object Field( object obj, string name )
+	internal static object Field( object obj, string name )
 	{
 		for ( Type t = obj.GetType(); t != null; t = t.BaseType )
 		{
