@@ -1,4 +1,4 @@
-// Issue 4: the collision objects as JScreenObj joins them, JInput on the running game, and the number displays.
+// The collision objects as JScreenObj joins them, JInput on the running game, and the number displays.
 using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;

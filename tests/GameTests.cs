@@ -1,4 +1,4 @@
-// The game scene's jobs (issue 6), played on the host from the title: a stage's start, the tutorial,
+// The game scene's jobs, played on the host from the title: a stage's start, the tutorial,
 // pausing, game over, level-up, stage clear, the five bosses and episode clear in each mode.
 using System;
 using System.IO;

@@ -1,8 +1,8 @@
-// Issue 3: the leaderboard job through XLeaderboard.
+// The leaderboard job through XLeaderboard.
 using UnityEngine;
 using Xunit;
 
-public class LeaderboardAndSpriteTests
+public class LeaderboardTests
 {
 	[Fact]
 	public void AQueuedScoreWaitsForSignInThenIsSentAndCleared()
