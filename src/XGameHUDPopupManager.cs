@@ -8,7 +8,7 @@ public class XGameHUDPopupManager : JScreenObj
 
 	private const int LINE_SPACE = 30;
 
-	private XPopupNumber[] m_popupObjList = new XPopupNumber[20];
+	private XPopupNumber[] m_popupObjList = new XPopupNumber[NUM_POPUPITEMS];
 
 	private List<int> m_slotList = new List<int>();
 
@@ -19,7 +19,7 @@ public class XGameHUDPopupManager : JScreenObj
 	public override void Create()
 	{
 		base.Create();
-		for (int i = 0; i < 20; i++)
+		for (int i = 0; i < NUM_POPUPITEMS; i++)
 		{
 			m_popupObjList[i] = new XPopupNumber(m_sceneManagerRef);
 			m_popupObjList[i].Create("SpriteManager_HUDGame", "0123456789/-+", new JIntVector2(160, 0), new JIntVector2(24, 416), new JIntVector2(1, 13));
@@ -35,7 +35,7 @@ public class XGameHUDPopupManager : JScreenObj
 
 	public override void Destroy()
 	{
-		for (int i = 0; i < 20; i++)
+		for (int i = 0; i < NUM_POPUPITEMS; i++)
 		{
 			m_popupObjList[i].Destroy();
 			m_popupObjList[i] = null;
@@ -55,9 +55,9 @@ public class XGameHUDPopupManager : JScreenObj
 		}
 		for (int i = 0; i < m_slotList.Count; i++)
 		{
-			m_popupObjList[m_slotList[i]].SetTargetPosY(m_pos.y - (float)i * 30f);
+			m_popupObjList[m_slotList[i]].SetTargetPosY(m_pos.y - i * LINE_SPACE);
 		}
-		for (int i = 0; i < 20; i++)
+		for (int i = 0; i < NUM_POPUPITEMS; i++)
 		{
 			m_popupObjList[i].Update(deltaTime);
 		}
@@ -66,7 +66,7 @@ public class XGameHUDPopupManager : JScreenObj
 	public override void Transform()
 	{
 		base.Transform();
-		for (int i = 0; i < 20; i++)
+		for (int i = 0; i < NUM_POPUPITEMS; i++)
 		{
 			m_popupObjList[i].Transform();
 		}
@@ -74,7 +74,7 @@ public class XGameHUDPopupManager : JScreenObj
 
 	public void Reset()
 	{
-		for (int i = 0; i < 20; i++)
+		for (int i = 0; i < NUM_POPUPITEMS; i++)
 		{
 			m_popupObjList[i].Show(false);
 		}
@@ -83,25 +83,25 @@ public class XGameHUDPopupManager : JScreenObj
 
 	public void AddPopup(int value, bool bBonus)
 	{
-		int num = FindAvailableObj();
-		if (num < 0)
+		int popupIndex = FindAvailableObj();
+		if (popupIndex < 0)
 		{
 			m_sceneManagerRef.DebugOutput("[ERROR] Pop-up not available");
 			return;
 		}
 		float x = ((XGameManager)m_sceneManagerRef).ScreenLimitRight + 24f;
-		m_popupObjList[num].SetNumber(value);
-		m_popupObjList[num].SetPos(x, m_pos.y - (float)m_slotList.Count * 30f);
-		m_popupObjList[num].SetTargetPosX(m_pos.x);
-		m_popupObjList[num].SetColor((!bBonus) ? XGlobal.COLOR_POPUP : XGlobal.COLOR_BONUS);
-		m_popupObjList[num].Start(bBonus);
-		m_slotList.Remove(num);
-		m_slotList.Add(num);
+		m_popupObjList[popupIndex].SetNumber(value);
+		m_popupObjList[popupIndex].SetPos(x, m_pos.y - m_slotList.Count * LINE_SPACE);
+		m_popupObjList[popupIndex].SetTargetPosX(m_pos.x);
+		m_popupObjList[popupIndex].SetColor((!bBonus) ? XGlobal.COLOR_POPUP : XGlobal.COLOR_BONUS);
+		m_popupObjList[popupIndex].Start(bBonus);
+		m_slotList.Remove(popupIndex);
+		m_slotList.Add(popupIndex);
 	}
 
 	private int FindAvailableObj()
 	{
-		for (int i = 0; i < 20; i++)
+		for (int i = 0; i < NUM_POPUPITEMS; i++)
 		{
 			if (!m_popupObjList[i].Shown)
 			{

@@ -27,8 +27,8 @@ public class XPopInNewRecord : XPopInSprite
 		if (Shown)
 		{
 			m_localTime += deltaTime;
-			int num = (int)(m_localTime / 0.25f);
-			if (num % 2 == 0)
+			int blinkCount = (int)(m_localTime / 0.25f);
+			if (blinkCount % 2 == 0)
 			{
 				SetColor(XGlobal.COLOR_YELLOW);
 			}

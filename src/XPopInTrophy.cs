@@ -30,8 +30,8 @@ public class XPopInTrophy : XPopInSprite
 		if (Shown)
 		{
 			m_localTime += deltaTime;
-			float num = m_localTime / 1.5f;
-			float rotation = Mathf.Sin(num * ((float)Math.PI * 2f)) * 8f;
+			float swingCycles = m_localTime / 1.5f;
+			float rotation = Mathf.Sin(swingCycles * ((float)Math.PI * 2f)) * 8f;
 			SetRotation(rotation);
 		}
 	}

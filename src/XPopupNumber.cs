@@ -31,24 +31,24 @@ public class XPopupNumber : JNumberDisplay
 		base.Update(deltaTime);
 		if (m_bShown)
 		{
-			float num = 0f;
-			if (m_stateTime < 1.7f)
+			float fadeRise = 0f;
+			if (m_stateTime < DISPLAY_DURATION)
 			{
 				SetAlpha(1f);
 			}
 			else
 			{
-				float t = (m_stateTime - 1.7f) / 0.3f;
+				float t = (m_stateTime - DISPLAY_DURATION) / FADEOUT_DURATION;
 				float alpha = JTools.InterpolateSinInv(1f, 0f, t);
 				SetAlpha(alpha);
-				num = 18f;
+				fadeRise = 18f;
 			}
 			float x = JTools.TranslateSmooth(m_pos.x, m_targetPos.x, 8f, 0.01f, deltaTime);
-			float y = JTools.TranslateSmooth(m_pos.y, m_targetPos.y + num, 8f, 0.01f, deltaTime);
+			float y = JTools.TranslateSmooth(m_pos.y, m_targetPos.y + fadeRise, 8f, 0.01f, deltaTime);
 			SetPos(x, y);
 			float scale = JTools.TranslateSmooth(m_scale.x, 1f, 14f, 0.01f, deltaTime);
 			SetScale(scale);
-			if (m_stateTime >= 2f)
+			if (m_stateTime >= TOTAL_DURATION)
 			{
 				Show(false);
 			}
@@ -85,7 +85,7 @@ public class XPopupNumber : JNumberDisplay
 		m_stateTime = 0f;
 		if (bShowBonus)
 		{
-			SetScale(3.6f);
+			SetScale(BONUS_SCALE);
 		}
 		else
 		{
