@@ -154,27 +154,27 @@ public static class XGlobal
 
 	public static int[] m_statusRang = new int[4];
 
-	public static int[] m_bHasBoomerang = new int[8];
+	public static int[] m_bHasBoomerang = new int[MAX_BOOMERANGS];
 
-	public static int[] m_stageUnlocked = new int[5];
+	public static int[] m_stageUnlocked = new int[NUM_EPISODES];
 
-	public static int[] m_bEpisodeUnlocked = new int[5];
+	public static int[] m_bEpisodeUnlocked = new int[NUM_EPISODES];
 
-	public static int[] m_bEpisodeCleared = new int[5];
+	public static int[] m_bEpisodeCleared = new int[NUM_EPISODES];
 
-	public static int[] m_bScoreAttackCleared = new int[5];
+	public static int[] m_bScoreAttackCleared = new int[NUM_EPISODES];
 
-	public static int[] m_bTimeAttackCleared = new int[5];
+	public static int[] m_bTimeAttackCleared = new int[NUM_EPISODES];
 
-	public static int[] m_episodeClearExp = new int[5];
+	public static int[] m_episodeClearExp = new int[NUM_EPISODES];
 
-	public static int[] m_scoreAttackClearExp = new int[5];
+	public static int[] m_scoreAttackClearExp = new int[NUM_EPISODES];
 
-	public static int[] m_timeAttackClearExp = new int[5];
+	public static int[] m_timeAttackClearExp = new int[NUM_EPISODES];
 
-	public static int[] m_highScore = new int[5];
+	public static int[] m_highScore = new int[NUM_EPISODES];
 
-	public static double[] m_bestTime = new double[5];
+	public static double[] m_bestTime = new double[NUM_EPISODES];
 
 	public static XLeaderboard Leaderboard
 	{
@@ -226,11 +226,11 @@ public static class XGlobal
 		{
 			m_statusRang[i] = 0;
 		}
-		for (int i = 0; i < 8; i++)
+		for (int i = 0; i < MAX_BOOMERANGS; i++)
 		{
-			m_bHasBoomerang[i] = ((i < 2) ? 1 : 0);
+			m_bHasBoomerang[i] = ((i < MIN_BOOMERANGS) ? 1 : 0);
 		}
-		for (int i = 0; i < 5; i++)
+		for (int i = 0; i < NUM_EPISODES; i++)
 		{
 			m_stageUnlocked[i] = 0;
 			m_bEpisodeUnlocked[i] = 0;
@@ -250,159 +250,159 @@ public static class XGlobal
 	{
 		JTools.Log("LoadProgressSummary at Slot" + saveSlot);
 		level = 1;
-		string key = string.Format("Slot{0}_StatusLevel", saveSlot);
-		if (PlayerPrefs.HasKey(key))
+		string levelKey = string.Format("Slot{0}_StatusLevel", saveSlot);
+		if (PlayerPrefs.HasKey(levelKey))
 		{
-			level = PlayerPrefs.GetInt(key, 1);
-			level = JTools.ClampI(level, 1, 10);
+			level = PlayerPrefs.GetInt(levelKey, 1);
+			level = JTools.ClampI(level, 1, MAX_LEVEL);
 		}
 		exp = 0;
-		string key2 = string.Format("Slot{0}_StatusExp", saveSlot);
-		if (PlayerPrefs.HasKey(key2))
+		string expKey = string.Format("Slot{0}_StatusExp", saveSlot);
+		if (PlayerPrefs.HasKey(expKey))
 		{
-			exp = PlayerPrefs.GetInt(key2, 0);
-			exp = JTools.ClampI(exp, 0, 999999999);
+			exp = PlayerPrefs.GetInt(expKey, 0);
+			exp = JTools.ClampI(exp, 0, MAX_EXP);
 		}
 		numRangs = 0;
-		for (int i = 0; i < 8; i++)
+		for (int i = 0; i < MAX_BOOMERANGS; i++)
 		{
-			string key3 = string.Format("Slot{0}_bHasBoomerang[{1}]", saveSlot, i);
-			if (PlayerPrefs.HasKey(key3))
+			string hasRangKey = string.Format("Slot{0}_bHasBoomerang[{1}]", saveSlot, i);
+			if (PlayerPrefs.HasKey(hasRangKey))
 			{
-				int num = PlayerPrefs.GetInt(key3, 0);
-				if (num != 0)
+				int hasRang = PlayerPrefs.GetInt(hasRangKey, 0);
+				if (hasRang != 0)
 				{
 					numRangs++;
 				}
 			}
 		}
-		numRangs = JTools.ClampI(numRangs, 2, 8);
+		numRangs = JTools.ClampI(numRangs, MIN_BOOMERANGS, MAX_BOOMERANGS);
 	}
 
 	public static void LoadProgress()
 	{
 		JTools.Log("LoadProgress at Slot" + m_saveSlot);
 		ResetProgress();
-		bool flag = false;
-		string key = string.Format("Slot{0}_Episode", m_saveSlot);
-		if (PlayerPrefs.HasKey(key))
+		bool bOutOfLimit = false;
+		string episodeKey = string.Format("Slot{0}_Episode", m_saveSlot);
+		if (PlayerPrefs.HasKey(episodeKey))
 		{
-			m_episode = PlayerPrefs.GetInt(key, 0);
-			flag |= OutOfLimit(m_episode, 0, 4);
+			m_episode = PlayerPrefs.GetInt(episodeKey, 0);
+			bOutOfLimit |= OutOfLimit(m_episode, 0, 4);
 		}
-		string key2 = string.Format("Slot{0}_StatusExp", m_saveSlot);
-		if (PlayerPrefs.HasKey(key2))
+		string expKey = string.Format("Slot{0}_StatusExp", m_saveSlot);
+		if (PlayerPrefs.HasKey(expKey))
 		{
-			m_statusExp = PlayerPrefs.GetInt(key2, 0);
-			flag |= OutOfLimit(m_statusExp, 0, 999999999);
+			m_statusExp = PlayerPrefs.GetInt(expKey, 0);
+			bOutOfLimit |= OutOfLimit(m_statusExp, 0, MAX_EXP);
 		}
-		string key3 = string.Format("Slot{0}_StatusLevel", m_saveSlot);
-		if (PlayerPrefs.HasKey(key3))
+		string levelKey = string.Format("Slot{0}_StatusLevel", m_saveSlot);
+		if (PlayerPrefs.HasKey(levelKey))
 		{
-			m_statusLevel = PlayerPrefs.GetInt(key3, 1);
-			flag |= OutOfLimit(m_statusLevel, 1, 10);
+			m_statusLevel = PlayerPrefs.GetInt(levelKey, 1);
+			bOutOfLimit |= OutOfLimit(m_statusLevel, 1, MAX_LEVEL);
 		}
-		string key4 = string.Format("Slot{0}_StatPoints", m_saveSlot);
-		if (PlayerPrefs.HasKey(key4))
+		string statPointsKey = string.Format("Slot{0}_StatPoints", m_saveSlot);
+		if (PlayerPrefs.HasKey(statPointsKey))
 		{
-			m_statPoints = PlayerPrefs.GetInt(key4, 0);
-			flag |= OutOfLimit(m_statPoints, 0, 3);
+			m_statPoints = PlayerPrefs.GetInt(statPointsKey, 0);
+			bOutOfLimit |= OutOfLimit(m_statPoints, 0, MAX_STATPOINTS);
 		}
-		string key5 = string.Format("Slot{0}_bShowTutorial", m_saveSlot);
-		if (PlayerPrefs.HasKey(key5))
+		string showTutorialKey = string.Format("Slot{0}_bShowTutorial", m_saveSlot);
+		if (PlayerPrefs.HasKey(showTutorialKey))
 		{
-			m_bShowTutorial = (PlayerPrefs.GetInt(key5, 1) != 0);
+			m_bShowTutorial = (PlayerPrefs.GetInt(showTutorialKey, 1) != 0);
 		}
 		for (int i = 0; i < 4; i++)
 		{
-			string key6 = string.Format("Slot{0}_StatusRang[{1}]", m_saveSlot, i);
-			if (PlayerPrefs.HasKey(key6))
+			string statusRangKey = string.Format("Slot{0}_StatusRang[{1}]", m_saveSlot, i);
+			if (PlayerPrefs.HasKey(statusRangKey))
 			{
-				m_statusRang[i] = PlayerPrefs.GetInt(key6, 0);
-				flag |= OutOfLimit(m_statusRang[i], 0, 4);
+				m_statusRang[i] = PlayerPrefs.GetInt(statusRangKey, 0);
+				bOutOfLimit |= OutOfLimit(m_statusRang[i], 0, 4);
 			}
 		}
-		for (int i = 0; i < 8; i++)
+		for (int i = 0; i < MAX_BOOMERANGS; i++)
 		{
-			string key7 = string.Format("Slot{0}_bHasBoomerang[{1}]", m_saveSlot, i);
-			if (PlayerPrefs.HasKey(key7))
+			string hasRangKey = string.Format("Slot{0}_bHasBoomerang[{1}]", m_saveSlot, i);
+			if (PlayerPrefs.HasKey(hasRangKey))
 			{
-				m_bHasBoomerang[i] = PlayerPrefs.GetInt(key7, 0);
-				flag |= OutOfLimit(m_bHasBoomerang[i], 0, 1);
+				m_bHasBoomerang[i] = PlayerPrefs.GetInt(hasRangKey, 0);
+				bOutOfLimit |= OutOfLimit(m_bHasBoomerang[i], 0, 1);
 			}
 		}
-		for (int i = 0; i < 5; i++)
+		for (int i = 0; i < NUM_EPISODES; i++)
 		{
-			string key8 = string.Format("Slot{0}_StageUnlocked[{1}]", m_saveSlot, i);
-			if (PlayerPrefs.HasKey(key8))
+			string stageUnlockedKey = string.Format("Slot{0}_StageUnlocked[{1}]", m_saveSlot, i);
+			if (PlayerPrefs.HasKey(stageUnlockedKey))
 			{
-				m_stageUnlocked[i] = PlayerPrefs.GetInt(key8, 0);
-				flag |= OutOfLimit(m_stageUnlocked[i], 0, 11);
+				m_stageUnlocked[i] = PlayerPrefs.GetInt(stageUnlockedKey, 0);
+				bOutOfLimit |= OutOfLimit(m_stageUnlocked[i], 0, 11);
 			}
-			string key9 = string.Format("Slot{0}_bEpisodeUnlocked[{1}]", m_saveSlot, i);
-			if (PlayerPrefs.HasKey(key9))
+			string episodeUnlockedKey = string.Format("Slot{0}_bEpisodeUnlocked[{1}]", m_saveSlot, i);
+			if (PlayerPrefs.HasKey(episodeUnlockedKey))
 			{
-				m_bEpisodeUnlocked[i] = PlayerPrefs.GetInt(key9, 0);
-				flag |= OutOfLimit(m_bEpisodeUnlocked[i], 0, 1);
+				m_bEpisodeUnlocked[i] = PlayerPrefs.GetInt(episodeUnlockedKey, 0);
+				bOutOfLimit |= OutOfLimit(m_bEpisodeUnlocked[i], 0, 1);
 			}
-			string key10 = string.Format("Slot{0}_bEpisodeCleared[{1}]", m_saveSlot, i);
-			if (PlayerPrefs.HasKey(key10))
+			string episodeClearedKey = string.Format("Slot{0}_bEpisodeCleared[{1}]", m_saveSlot, i);
+			if (PlayerPrefs.HasKey(episodeClearedKey))
 			{
-				m_bEpisodeCleared[i] = PlayerPrefs.GetInt(key10, 0);
-				flag |= OutOfLimit(m_bEpisodeCleared[i], 0, 1);
+				m_bEpisodeCleared[i] = PlayerPrefs.GetInt(episodeClearedKey, 0);
+				bOutOfLimit |= OutOfLimit(m_bEpisodeCleared[i], 0, 1);
 			}
-			string key11 = string.Format("Slot{0}_bScoreAttackCleared[{1}]", m_saveSlot, i);
-			if (PlayerPrefs.HasKey(key11))
+			string scoreAttackClearedKey = string.Format("Slot{0}_bScoreAttackCleared[{1}]", m_saveSlot, i);
+			if (PlayerPrefs.HasKey(scoreAttackClearedKey))
 			{
-				m_bScoreAttackCleared[i] = PlayerPrefs.GetInt(key11, 0);
-				flag |= OutOfLimit(m_bScoreAttackCleared[i], 0, 1);
+				m_bScoreAttackCleared[i] = PlayerPrefs.GetInt(scoreAttackClearedKey, 0);
+				bOutOfLimit |= OutOfLimit(m_bScoreAttackCleared[i], 0, 1);
 			}
-			string key12 = string.Format("Slot{0}_bTimeAttackCleared[{1}]", m_saveSlot, i);
-			if (PlayerPrefs.HasKey(key12))
+			string timeAttackClearedKey = string.Format("Slot{0}_bTimeAttackCleared[{1}]", m_saveSlot, i);
+			if (PlayerPrefs.HasKey(timeAttackClearedKey))
 			{
-				m_bTimeAttackCleared[i] = PlayerPrefs.GetInt(key12, 0);
-				flag |= OutOfLimit(m_bTimeAttackCleared[i], 0, 1);
+				m_bTimeAttackCleared[i] = PlayerPrefs.GetInt(timeAttackClearedKey, 0);
+				bOutOfLimit |= OutOfLimit(m_bTimeAttackCleared[i], 0, 1);
 			}
-			string key13 = string.Format("Slot{0}_EpisodeClearExp[{1}]", m_saveSlot, i);
-			if (PlayerPrefs.HasKey(key13))
+			string episodeClearExpKey = string.Format("Slot{0}_EpisodeClearExp[{1}]", m_saveSlot, i);
+			if (PlayerPrefs.HasKey(episodeClearExpKey))
 			{
-				m_episodeClearExp[i] = PlayerPrefs.GetInt(key13, -1);
-				flag |= OutOfLimit(m_episodeClearExp[i], -1, 999999999);
+				m_episodeClearExp[i] = PlayerPrefs.GetInt(episodeClearExpKey, -1);
+				bOutOfLimit |= OutOfLimit(m_episodeClearExp[i], -1, MAX_EXP);
 			}
-			string key14 = string.Format("Slot{0}_ScoreAttackClearExp[{1}]", m_saveSlot, i);
-			if (PlayerPrefs.HasKey(key14))
+			string scoreAttackClearExpKey = string.Format("Slot{0}_ScoreAttackClearExp[{1}]", m_saveSlot, i);
+			if (PlayerPrefs.HasKey(scoreAttackClearExpKey))
 			{
-				m_scoreAttackClearExp[i] = PlayerPrefs.GetInt(key14, -1);
-				flag |= OutOfLimit(m_scoreAttackClearExp[i], -1, 999999999);
+				m_scoreAttackClearExp[i] = PlayerPrefs.GetInt(scoreAttackClearExpKey, -1);
+				bOutOfLimit |= OutOfLimit(m_scoreAttackClearExp[i], -1, MAX_EXP);
 			}
-			string key15 = string.Format("Slot{0}_TimeAttackClearExp[{1}]", m_saveSlot, i);
-			if (PlayerPrefs.HasKey(key15))
+			string timeAttackClearExpKey = string.Format("Slot{0}_TimeAttackClearExp[{1}]", m_saveSlot, i);
+			if (PlayerPrefs.HasKey(timeAttackClearExpKey))
 			{
-				m_timeAttackClearExp[i] = PlayerPrefs.GetInt(key15, -1);
-				flag |= OutOfLimit(m_timeAttackClearExp[i], -1, 999999999);
+				m_timeAttackClearExp[i] = PlayerPrefs.GetInt(timeAttackClearExpKey, -1);
+				bOutOfLimit |= OutOfLimit(m_timeAttackClearExp[i], -1, MAX_EXP);
 			}
-			string key16 = string.Format("Slot{0}_HighScore[{1}]", m_saveSlot, i);
-			if (PlayerPrefs.HasKey(key16))
+			string highScoreKey = string.Format("Slot{0}_HighScore[{1}]", m_saveSlot, i);
+			if (PlayerPrefs.HasKey(highScoreKey))
 			{
-				m_highScore[i] = PlayerPrefs.GetInt(key16, 0);
-				flag |= OutOfLimit(m_highScore[i], 0, 999999999);
+				m_highScore[i] = PlayerPrefs.GetInt(highScoreKey, 0);
+				bOutOfLimit |= OutOfLimit(m_highScore[i], 0, MAX_SCORE);
 			}
-			string key17 = string.Format("Slot{0}_BestTime[{1}]", m_saveSlot, i);
-			if (PlayerPrefs.HasKey(key17))
+			string bestTimeKey = string.Format("Slot{0}_BestTime[{1}]", m_saveSlot, i);
+			if (PlayerPrefs.HasKey(bestTimeKey))
 			{
-				string value = PlayerPrefs.GetString(key17);
+				string value = PlayerPrefs.GetString(bestTimeKey);
 				m_bestTime[i] = 0.0;
 				if (!double.TryParse(value, out m_bestTime[i]))
 				{
-					flag = true;
+					bOutOfLimit = true;
 				}
 				else
 				{
-					flag |= OutOfLimitD(m_bestTime[i], 0.0, JTimeDisplay.GetMaxTime(JTimeDisplay.MODE.MM_SS_S));
+					bOutOfLimit |= OutOfLimitD(m_bestTime[i], 0.0, JTimeDisplay.GetMaxTime(JTimeDisplay.MODE.MM_SS_S));
 				}
 			}
 		}
-		if (flag)
+		if (bOutOfLimit)
 		{
 			JTools.Log("[ERROR] Out-Of-Limit detected!");
 			ResetProgress();
@@ -418,48 +418,48 @@ public static class XGlobal
 	public static void SaveProgress()
 	{
 		JTools.Log("SaveProgress at Slot" + m_saveSlot);
-		string key = string.Format("Slot{0}_Episode", m_saveSlot);
-		PlayerPrefs.SetInt(key, m_episode);
-		string key2 = string.Format("Slot{0}_StatusExp", m_saveSlot);
-		PlayerPrefs.SetInt(key2, m_statusExp);
-		string key3 = string.Format("Slot{0}_StatusLevel", m_saveSlot);
-		PlayerPrefs.SetInt(key3, m_statusLevel);
-		string key4 = string.Format("Slot{0}_StatPoints", m_saveSlot);
-		PlayerPrefs.SetInt(key4, m_statPoints);
-		string key5 = string.Format("Slot{0}_bShowTutorial", m_saveSlot);
-		PlayerPrefs.SetInt(key5, (!m_bShowTutorial) ? 0 : 1);
+		string episodeKey = string.Format("Slot{0}_Episode", m_saveSlot);
+		PlayerPrefs.SetInt(episodeKey, m_episode);
+		string expKey = string.Format("Slot{0}_StatusExp", m_saveSlot);
+		PlayerPrefs.SetInt(expKey, m_statusExp);
+		string levelKey = string.Format("Slot{0}_StatusLevel", m_saveSlot);
+		PlayerPrefs.SetInt(levelKey, m_statusLevel);
+		string statPointsKey = string.Format("Slot{0}_StatPoints", m_saveSlot);
+		PlayerPrefs.SetInt(statPointsKey, m_statPoints);
+		string showTutorialKey = string.Format("Slot{0}_bShowTutorial", m_saveSlot);
+		PlayerPrefs.SetInt(showTutorialKey, (!m_bShowTutorial) ? 0 : 1);
 		for (int i = 0; i < 4; i++)
 		{
-			string key6 = string.Format("Slot{0}_StatusRang[{1}]", m_saveSlot, i);
-			PlayerPrefs.SetInt(key6, m_statusRang[i]);
+			string statusRangKey = string.Format("Slot{0}_StatusRang[{1}]", m_saveSlot, i);
+			PlayerPrefs.SetInt(statusRangKey, m_statusRang[i]);
 		}
-		for (int i = 0; i < 8; i++)
+		for (int i = 0; i < MAX_BOOMERANGS; i++)
 		{
-			string key7 = string.Format("Slot{0}_bHasBoomerang[{1}]", m_saveSlot, i);
-			PlayerPrefs.SetInt(key7, m_bHasBoomerang[i]);
+			string hasRangKey = string.Format("Slot{0}_bHasBoomerang[{1}]", m_saveSlot, i);
+			PlayerPrefs.SetInt(hasRangKey, m_bHasBoomerang[i]);
 		}
-		for (int i = 0; i < 5; i++)
+		for (int i = 0; i < NUM_EPISODES; i++)
 		{
-			string key8 = string.Format("Slot{0}_StageUnlocked[{1}]", m_saveSlot, i);
-			PlayerPrefs.SetInt(key8, m_stageUnlocked[i]);
-			string key9 = string.Format("Slot{0}_bEpisodeUnlocked[{1}]", m_saveSlot, i);
-			PlayerPrefs.SetInt(key9, m_bEpisodeUnlocked[i]);
-			string key10 = string.Format("Slot{0}_bEpisodeCleared[{1}]", m_saveSlot, i);
-			PlayerPrefs.SetInt(key10, m_bEpisodeCleared[i]);
-			string key11 = string.Format("Slot{0}_bScoreAttackCleared[{1}]", m_saveSlot, i);
-			PlayerPrefs.SetInt(key11, m_bScoreAttackCleared[i]);
-			string key12 = string.Format("Slot{0}_bTimeAttackCleared[{1}]", m_saveSlot, i);
-			PlayerPrefs.SetInt(key12, m_bTimeAttackCleared[i]);
-			string key13 = string.Format("Slot{0}_EpisodeClearExp[{1}]", m_saveSlot, i);
-			PlayerPrefs.SetInt(key13, m_episodeClearExp[i]);
-			string key14 = string.Format("Slot{0}_ScoreAttackClearExp[{1}]", m_saveSlot, i);
-			PlayerPrefs.SetInt(key14, m_scoreAttackClearExp[i]);
-			string key15 = string.Format("Slot{0}_TimeAttackClearExp[{1}]", m_saveSlot, i);
-			PlayerPrefs.SetInt(key15, m_timeAttackClearExp[i]);
-			string key16 = string.Format("Slot{0}_HighScore[{1}]", m_saveSlot, i);
-			PlayerPrefs.SetInt(key16, m_highScore[i]);
-			string key17 = string.Format("Slot{0}_BestTime[{1}]", m_saveSlot, i);
-			PlayerPrefs.SetString(key17, m_bestTime[i].ToString());
+			string stageUnlockedKey = string.Format("Slot{0}_StageUnlocked[{1}]", m_saveSlot, i);
+			PlayerPrefs.SetInt(stageUnlockedKey, m_stageUnlocked[i]);
+			string episodeUnlockedKey = string.Format("Slot{0}_bEpisodeUnlocked[{1}]", m_saveSlot, i);
+			PlayerPrefs.SetInt(episodeUnlockedKey, m_bEpisodeUnlocked[i]);
+			string episodeClearedKey = string.Format("Slot{0}_bEpisodeCleared[{1}]", m_saveSlot, i);
+			PlayerPrefs.SetInt(episodeClearedKey, m_bEpisodeCleared[i]);
+			string scoreAttackClearedKey = string.Format("Slot{0}_bScoreAttackCleared[{1}]", m_saveSlot, i);
+			PlayerPrefs.SetInt(scoreAttackClearedKey, m_bScoreAttackCleared[i]);
+			string timeAttackClearedKey = string.Format("Slot{0}_bTimeAttackCleared[{1}]", m_saveSlot, i);
+			PlayerPrefs.SetInt(timeAttackClearedKey, m_bTimeAttackCleared[i]);
+			string episodeClearExpKey = string.Format("Slot{0}_EpisodeClearExp[{1}]", m_saveSlot, i);
+			PlayerPrefs.SetInt(episodeClearExpKey, m_episodeClearExp[i]);
+			string scoreAttackClearExpKey = string.Format("Slot{0}_ScoreAttackClearExp[{1}]", m_saveSlot, i);
+			PlayerPrefs.SetInt(scoreAttackClearExpKey, m_scoreAttackClearExp[i]);
+			string timeAttackClearExpKey = string.Format("Slot{0}_TimeAttackClearExp[{1}]", m_saveSlot, i);
+			PlayerPrefs.SetInt(timeAttackClearExpKey, m_timeAttackClearExp[i]);
+			string highScoreKey = string.Format("Slot{0}_HighScore[{1}]", m_saveSlot, i);
+			PlayerPrefs.SetInt(highScoreKey, m_highScore[i]);
+			string bestTimeKey = string.Format("Slot{0}_BestTime[{1}]", m_saveSlot, i);
+			PlayerPrefs.SetString(bestTimeKey, m_bestTime[i].ToString());
 		}
 	}
 
@@ -510,56 +510,56 @@ public static class XGlobal
 
 	public static bool HasRangForEpisode(int episode)
 	{
-		int num = episode + 2;
-		return num >= 8 || m_bHasBoomerang[num] != 0;
+		int rangIndex = episode + 2;
+		return rangIndex >= MAX_BOOMERANGS || m_bHasBoomerang[rangIndex] != 0;
 	}
 
 	public static void AcquireRangForEpisode(int episode)
 	{
-		int num = episode + 2;
-		if (num < 8)
+		int rangIndex = episode + 2;
+		if (rangIndex < MAX_BOOMERANGS)
 		{
-			m_bHasBoomerang[num] = 1;
+			m_bHasBoomerang[rangIndex] = 1;
 		}
 	}
 
 	public static int GetRangCount()
 	{
-		int num = 0;
-		for (int i = 0; i < 8; i++)
+		int count = 0;
+		for (int i = 0; i < MAX_BOOMERANGS; i++)
 		{
 			if (m_bHasBoomerang[i] != 0)
 			{
-				num++;
+				count++;
 			}
 		}
-		return num;
+		return count;
 	}
 
 	public static int GetScoreAttackMedalCount()
 	{
-		int num = 0;
-		for (int i = 0; i < 5; i++)
+		int count = 0;
+		for (int i = 0; i < NUM_EPISODES; i++)
 		{
 			if (ScoreAttackCompleted(i))
 			{
-				num++;
+				count++;
 			}
 		}
-		return JTools.MinI(num, 5);
+		return JTools.MinI(count, 5);
 	}
 
 	public static int GetTimeAttackMedalCount()
 	{
-		int num = 0;
-		for (int i = 0; i < 5; i++)
+		int count = 0;
+		for (int i = 0; i < NUM_EPISODES; i++)
 		{
 			if (TimeAttackCompleted(i))
 			{
-				num++;
+				count++;
 			}
 		}
-		return JTools.MinI(num, 5);
+		return JTools.MinI(count, 5);
 	}
 
 	public static bool IsRPGMode()
