@@ -44,7 +44,7 @@ public class XGameHUDExp : JScreenObj
             new JIntVector2( 32, 520 ),
             new JIntVector2( 1, 13 ) );
         m_numDispExp.SetDrawLayerOffset( 500 );
-        m_numDispExp.SetNumDigits( 999999999.ToString().Length );
+        m_numDispExp.SetNumDigits( XGlobal.MAX_EXP.ToString().Length );
         m_numDispExp.SetShowZero( false );
         m_numDispExp.SetCharWidth( 21f );
         m_numDispExp.SetGapWidth( -3f );
@@ -61,7 +61,7 @@ public class XGameHUDExp : JScreenObj
             new JIntVector2( 24, 416 ),
             new JIntVector2( 1, 13 ) );
         m_numDispExpNext.SetDrawLayerOffset( 500 );
-        m_numDispExpNext.SetNumDigits( 999999999.ToString().Length );
+        m_numDispExpNext.SetNumDigits( XGlobal.MAX_EXP.ToString().Length );
         m_numDispExpNext.SetShowZero( false );
         m_numDispExpNext.SetCharWidth( 17f );
         m_numDispExpNext.SetGapWidth( -3f );

@@ -24,7 +24,7 @@ public class XGameHUDPopupManager : JScreenObj
 			m_popupObjList[i] = new XPopupNumber(m_sceneManagerRef);
 			m_popupObjList[i].Create("SpriteManager_HUDGame", "0123456789/-+", new JIntVector2(160, 0), new JIntVector2(24, 416), new JIntVector2(1, 13));
 			m_popupObjList[i].SetDrawLayerOffset(550);
-			m_popupObjList[i].SetNumDigits(99999.ToString().Length);
+			m_popupObjList[i].SetNumDigits(XGlobal.MAX_POPUP_VALUE.ToString().Length);
 			m_popupObjList[i].SetShowZero(false);
 			m_popupObjList[i].SetPrefixChar('+');
 			m_popupObjList[i].SetCharWidth(17f);

@@ -31,7 +31,7 @@ public class XGameHUDScore : JScreenObj
                 new JIntVector2( 40, 768 ),
                 new JIntVector2( 1, 12 ) );
             m_numDispScore.SetDrawLayerOffset( 700 );
-            m_numDispScore.SetNumDigits( 999999999.ToString().Length );
+            m_numDispScore.SetNumDigits( XGlobal.MAX_SCORE.ToString().Length );
             m_numDispScore.SetShowZero( false );
             m_numDispScore.SetCharWidth( 34f );
             m_numDispScore.SetGapWidth( -1f );
@@ -59,7 +59,7 @@ public class XGameHUDScore : JScreenObj
                 new JIntVector2( 32, 520 ),
                 new JIntVector2( 1, 13 ) );
             m_numDispScore.SetDrawLayerOffset( 500 );
-            m_numDispScore.SetNumDigits( 999999999.ToString().Length );
+            m_numDispScore.SetNumDigits( XGlobal.MAX_SCORE.ToString().Length );
             m_numDispScore.SetShowZero( false );
             m_numDispScore.SetCharWidth( 21f );
             m_numDispScore.SetGapWidth( -3f );
