@@ -27,7 +27,7 @@ public class XPopInNewRecord : XPopInSprite
 		if (Shown)
 		{
 			m_localTime += deltaTime;
-			int blinkCount = (int)(m_localTime / 0.25f);
+			int blinkCount = (int)(m_localTime / FLASH_DURATION);
 			if (blinkCount % 2 == 0)
 			{
 				SetColor(XGlobal.COLOR_YELLOW);

@@ -30,8 +30,8 @@ public class XPopInTrophy : XPopInSprite
 		if (Shown)
 		{
 			m_localTime += deltaTime;
-			float swingCycles = m_localTime / 1.5f;
-			float rotation = Mathf.Sin(swingCycles * ((float)Math.PI * 2f)) * 8f;
+			float wobbleCycles = m_localTime / WOBBLE_DURATION;
+			float rotation = Mathf.Sin(wobbleCycles * ((float)Math.PI * 2f)) * WOBBLE_ANGLE;
 			SetRotation(rotation);
 		}
 	}
