@@ -129,7 +129,7 @@ public class XGameHUDBossLife : JScreenObj
             unitLife = MAX_LIFEBAR;
         }
         else {
-            float unitLifeF = (float)bossLife / (float)bossMaxLife * 20f + 1f; // add 1 to show a remained life
+            float unitLifeF = (float)bossLife / (float)bossMaxLife * MAX_LIFEBAR + 1f; // add 1 to show a remained life
             unitLife = (int)unitLifeF;
         }
 
