@@ -210,8 +210,8 @@ public class XTitleOverlayReset : JScreenObj
 			else
 			{
 				m_spriteDeleting.SetAlpha( 1.0f );
-				int flag = (int)( m_buttonReset.GetButtonDownDuration() / FLASH_DURATION );
-				if( flag % 2 == 0 )
+				int blinkCount = (int)( m_buttonReset.GetButtonDownDuration() / FLASH_DURATION );
+				if( blinkCount % 2 == 0 )
 				{
 					m_spriteDeleting.SetColor( XGlobal.COLOR_YELLOW );
 				}
