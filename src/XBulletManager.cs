@@ -192,7 +192,7 @@ public class XBulletManager
 		
 		for(int i=0; i<m_laserList.Count; i++)
 		{
-			m_laserList[i].Show(false);
+			m_laserList[i].SetState((int)XBulletLaser.STATE.HIDDEN, true);
 			m_laserList[i].Transform();
 		}
 		

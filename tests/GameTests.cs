@@ -166,9 +166,11 @@ public class GameTests
 			Assert.Equal( 0, XGlobal.m_life );
 			Assert.True( run.RunUntil( () => game.State == (int)XGameManager.STATE.GAMEOVER, 10.0f ) );
 			Assert.Equal( (int)XMainChara.STATE.DEAD, game.MainChara.State );
+			game.BulletManager.CreateLaser( new Vector2( 0.0f, 300.0f ), 360.0f, 380.0f, 1.0f );		// an owl's laser, still extending
 			run.Run( 1.0f );
 			run.Tap( GAMEOVER_RETRY );
 			Assert.True( run.RunUntil( () => game.State == (int)XGameManager.STATE.PLAY, 2.0f ) );
+			Assert.True( game.BulletManager.CreateLaser( new Vector2( 0.0f, 300.0f ), 360.0f, 380.0f, 1.0f ).Shown );
 			Assert.Equal( 1, XGlobal.m_stage );
 			Assert.Equal( 1, XGlobal.m_life );
 			Assert.Equal( (int)XMainChara.STATE.START, game.MainChara.State );
